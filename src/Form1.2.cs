@@ -1,0 +1,997 @@
+using System;
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Windows.Forms;
+using System.Resources; // for managing resources
+using System.Reflection; // for Type
+using System.Diagnostics;
+namespace VALSALIO
+{
+    public partial class Form1 : Form
+    {
+
+        /// <summary>
+        /// Builds the next read-request frame in cmd2read for the selected tab and cycles through
+        /// that page's register list, one register per call.
+        /// </summary>
+        public void Read_Cmd_Handle()
+        {
+
+
+            // Slot 3 holds the request type; every frame built here is a read, so it is always 1.
+            cmd2read[3] = Convert.ToString(1, 16);
+            string name = tabControl.TabPages[tabControl.SelectedIndex].Name;
+            switch (name)
+            {
+                case "RealTimePage":
+                    // The post-increment takes the current entry and advances the page's cursor.
+                    // The next call then reads the next register, so a page with N registers is
+                    // refreshed every N calls.
+                    cmd2read[4] = Convert.ToString(Cmd.Serial_RealTimePage[Cmd.Serial_RealTimePage_cnt++], 16);
+                    // The cursor wraps at the list length and never reaches it as an index. With
+                    // three registers the reads go 0, 1, 2, 0, 1, ...
+                    if (Cmd.Serial_RealTimePage_cnt >= Cmd.Serial_RealTimePage.Length)
+                    {
+                        Cmd.Serial_RealTimePage_cnt = 0;
+                    }
+                    break;
+
+                case "TemperaturePage":
+                    cmd2read[4] = Convert.ToString(Cmd.Serial_TemperaturePage[Cmd.Serial_TemperaturePage_cnt++], 16);
+                    if (Cmd.Serial_TemperaturePage_cnt >= Cmd.Serial_TemperaturePage.Length)
+                    {
+                        Cmd.Serial_TemperaturePage_cnt = 0;
+                    }
+                    break;
+
+                case "WarmingRecordPage":
+                    cmd2read[4] = Convert.ToString(Cmd.Serial_WarmingRecordPage[Cmd.Serial_WarmingRecordPage_cnt++], 16);
+                    if (Cmd.Serial_WarmingRecordPage_cnt >= Cmd.Serial_WarmingRecordPage.Length)
+                    {
+                        Cmd.Serial_WarmingRecordPage_cnt = 0;
+                    }
+                    break;
+
+                case "UserParamPage":
+                    cmd2read[4] = Convert.ToString(Cmd.Serial_UserParamPage[Cmd.Serial_UserParamPage_cnt++], 16);
+                    if (Cmd.Serial_UserParamPage_cnt >= Cmd.Serial_UserParamPage.Length)
+                    {
+                        Cmd.Serial_UserParamPage_cnt = 0;
+                    }
+                    break;
+
+                case "FactoryParamPage":
+                    cmd2read[4] = Convert.ToString(Cmd.Serial_FactoryParamPage[Cmd.Serial_FactoryParamPage_cnt++], 16);
+                    if (Cmd.Serial_FactoryParamPage_cnt >= Cmd.Serial_FactoryParamPage.Length)
+                    {
+                        Cmd.Serial_FactoryParamPage_cnt = 0;
+                    }
+                    break;
+
+                case "TechniquePage":
+                    cmd2read[4] = Convert.ToString(Cmd.Serial_TechniquePage[Cmd.Serial_TechniquePage_cnt++], 16);
+                    if (Cmd.Serial_TechniquePage_cnt >= Cmd.Serial_TechniquePage.Length)
+                    {
+                        Cmd.Serial_TechniquePage_cnt = 0;
+                    }
+                    break;
+
+                case "MotorPage":
+                    cmd2read[4] = Convert.ToString(Cmd.Serial_MotorPage[Cmd.Serial_MotorPage_cnt++], 16);
+                    if (Cmd.Serial_MotorPage_cnt >= Cmd.Serial_MotorPage.Length)
+                    {
+                        Cmd.Serial_MotorPage_cnt = 0;
+                    }
+                    break;
+
+                case "QDrivePage":
+                    // The Q-drive page uses its own counter. Unlike the other pages, it stops
+                    // polling when the list wraps.
+                    cmd2read[4] = Convert.ToString(Cmd.Serial_QDrivePage[Cmd.Serial_QDrievePage_cnt++], 16);
+                    if (Cmd.Serial_QDrievePage_cnt >= Cmd.Serial_QDrivePage.Length)
+                    {
+                        Cmd.Serial_QDrievePage_cnt = 0;
+                        // The Q-drive registers are read once per pass rather than continuously.
+                        // The Q-drive buttons set timer2read.Enabled again to trigger a fresh
+                        // pass.
+                        timer2read.Enabled = false;
+                    }
+                    break;
+
+                case "QDriveZRPage":
+                    cmd2read[4] = Convert.ToString(Cmd.Serial_QDrivePage_ZR[Cmd.Serial_QDrievePage_ZR_cnt++], 16);
+                    if (Cmd.Serial_QDrievePage_ZR_cnt >= Cmd.Serial_QDrivePage_ZR.Length)
+                    {
+                        Cmd.Serial_QDrievePage_ZR_cnt = 0;
+                    }
+                    break;
+                case "FPGAPage":
+                    cmd2read[4] = Convert.ToString(Cmd.Serial_FPGAPage[Cmd.Serial_FPGAPage_cnt++], 16);
+                    if (Cmd.Serial_FPGAPage_cnt >= Cmd.Serial_FPGAPage.Length)
+                    {
+                        Cmd.Serial_FPGAPage_cnt = 0;
+                    }
+                    break;
+                // No register is chosen on this page, so slot 4 keeps whatever the previous call
+                // wrote. The counter and CRC below then apply to that register again.
+                case "HistoryDataPage":
+                    break;
+            }
+            // Counts requests per register, capped at 5, so the value stays small however long
+            // polling runs.
+            if (Tempdata.conect[(Convert.ToByte(cmd2read[4], 16))] < 5)
+                Tempdata.conect[(Convert.ToByte(cmd2read[4], 16))] += 1;
+            // The data slots of a read request are sent as zeros. They must be cleared before the
+            // CRC, because the CRC is taken over the whole frame.
+            cmd2read[5] = cmd2read[6] = cmd2read[7] = cmd2read[8] = "0";
+            // The CRC must be computed last, after every other slot is final. Otherwise the
+            // checksum would not match the bytes sent.
+            cmd2read[10] = Convert.ToString(Cmd_crc(cmd2read), 16);
+        }
+
+        private void RealTimePage_Resize(object sender, EventArgs e)
+        {
+            // The left box gets half the width minus a 5 px gap. The right box starts at Width -
+            // Width/2, so odd widths still meet the edge. For a width of 801 the left box is 395
+            // wide and the right box starts at 401.
+            GBRealTimeData.SetBounds(0, 5, RealTimePage.Width / 2 - 5, RealTimePage.Height - 5);
+            GBSet.SetBounds(RealTimePage.Width - RealTimePage.Width / 2, 5, RealTimePage.Width / 2 - 5, RealTimePage.Height - 5);
+        }
+
+        private void TemperaturePage_Resize(object sender, EventArgs e)
+        {
+            GBWarmingSet.SetBounds(0, 5, TemperaturePage.Width / 2 - 5, TemperaturePage.Height - 5);
+            GBTemperatureSet.SetBounds(TemperaturePage.Width - TemperaturePage.Width / 2, 5, TemperaturePage.Width / 2 - 5, TemperaturePage.Height - 5);
+        }
+
+        private void FactoryParamPage_Resize(object sender, EventArgs e)
+        {
+            GBFactorySet.SetBounds(0, 5, FactoryParamPage.Width - 5, FactoryParamPage.Height - 5);
+        }
+
+        private void TechnologyPage_Resize(object sender, EventArgs e)
+        {
+            GBbackground.SetBounds(0, 5, TechniquePage.Width / 2 - 5, TechniquePage.Height / 2 - 5);
+            // The lower-left box starts at Height - Height/2, so the two left boxes split odd
+            // heights without a gap.
+            GBPumpParam.SetBounds(0, TechniquePage.Height - TechniquePage.Height / 2, TechniquePage.Width / 2 - 5, TechniquePage.Height / 2);
+            GBTemperatuerTech.SetBounds(TechniquePage.Width - TechniquePage.Width / 2, 5, TechniquePage.Width / 2 - 5, TechniquePage.Height - 5);
+        }
+
+        private void UserParamPage_Resize(object sender, EventArgs e)
+        {
+            GBUserParam.SetBounds(0, 5, UserParamPage.Width - 5, UserParamPage.Height - 5);
+            // The panel fills the whole page, while the group box keeps a 5 px margin.
+            PanlUserPage.SetBounds(0, 0, UserParamPage.Width, UserParamPage.Height);
+        }
+
+        private void WarmingRecordPage_Resize(object sender, EventArgs e)
+        {
+            GBAlarmCount.SetBounds(0, 5, WarmingRecordPage.Width - 5, WarmingRecordPage.Height - 5);
+        }
+
+        /// <summary>
+        /// Checks the entered text in order. Two fixed words unlock the service tab set. A text
+        /// equal to the device's stored six-digit password is instead sent back to register 45.
+        /// Anything else shows an error.
+        /// </summary>
+        private void BtEngineerLogin_Click(object sender, EventArgs e)
+        {
+            if (TbPassword_administier.Text == "jptenginner")
+            {
+                // The tab set is cleared before the pages are added again. AddRange alone would
+                // add duplicates if the login were repeated.
+                tabControl.TabPages.Clear();
+                tabControl.TabPages.AddRange(new TabPage[] { RealTimePage, WarmingRecordPage, UserParamPage, FactoryParamPage, TemperaturePage, QDriveZRPage });
+                TbPassword_administier.Text = "";
+                this.Text = "MELTATEC GUI" + " " + "ENGINNER"+" " +Version;
+                // Both service logins grant the same level and the same tab set; only the title
+                // differs.
+                level = 2;
+                Label_Gain.Visible = true;
+                Button_increase.Visible = true;
+                Button_reduce.Visible = true;
+            }
+            else if (TbPassword_administier.Text == "jpttechnician")
+            {
+                tabControl.TabPages.Clear();
+                tabControl.TabPages.AddRange(new TabPage[] { RealTimePage, WarmingRecordPage, UserParamPage, FactoryParamPage, TemperaturePage, QDriveZRPage });
+                TbPassword_administier.Text = "";
+                this.Text = "MELTATEC GUI" + " " + "TECHNICIAN"+" " +Version;
+                level = 2;
+                Label_Gain.Visible = true;
+                Button_increase.Visible = true;
+                Button_reduce.Visible = true;
+            }
+            else if (TbPassword_administier.Text == Tempdata.array[44].ToString("000000"))
+            {
+                // Sending the entered value to register 45 is the same operation Code_verify uses
+                // for the decode path.
+                Bt_Cmd_Handle(TbPassword_administier.Text, 45);
+                TbPassword_administier.Text = "";
+            }
+            else
+            {
+                if (RBLanguageEnglish.Checked)
+                {
+                    MessageBox.Show("Wrong Password.");
+                }
+                else
+                {
+                    MessageBox.Show("密码错误。");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The setter buttons below send the input box text to the register number given as the
+        /// second argument. Most then clear the box so the same value is not resent by accident.
+        /// </summary>
+        private void BtSetFreq_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDFrequency.Text, 1);
+            NumUDFrequency.Text = "";
+        }
+
+        private void BtSetDuty_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDDuty.Text, 2);
+            NumUDDuty.Text = "";
+        }
+
+        private void BtSetCurrent_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDCurrentSet.Text, 16);
+            NumUDCurrentSet.Text = "";
+        }
+
+        private void BtQSwitch_Click(object sender, EventArgs e)
+        {
+            // Toggles on the last value read from the device. If that value is neither 0 nor 1,
+            // nothing is sent.
+            if (Tempdata.array[4] == 0)
+            {
+                Bt_Cmd_Handle("1", 4);
+            }
+            else if (Tempdata.array[4] == 1)
+            {
+                Bt_Cmd_Handle("0", 4);
+            }
+        }
+
+        private void BtLDSwitch_Click(object sender, EventArgs e)
+        {
+            if (Tempdata.array[6] == 0)
+            {
+                Bt_Cmd_Handle("1", 6);
+            }
+            else if (Tempdata.array[6] == 1)
+            {
+                Bt_Cmd_Handle("0", 6);
+            }
+        }
+
+        private void BtModeSwitch_Click(object sender, EventArgs e)
+        {
+            // Only the dialog text depends on the language; both branches send the same commands.
+            if (RBLanguageEnglish.Checked)
+            {
+                // The state read from the device chooses the direction: 0 asks to switch to mode
+                // 1, and 1 asks to switch to 0.
+                if (Tempdata.array[5] == 0)
+                {
+                    if (MessageBox.Show("Switch to Internal Control Mode?", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                    { 
+                        Bt_Cmd_Handle("1", 5);
+                    }
+                }
+                else if (Tempdata.array[5] == 1)
+                {
+                    if (MessageBox.Show("Switch to External Control Mode?", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                    {
+                        Bt_Cmd_Handle("0", 5);
+                    }
+                }
+            }
+            else
+            {
+                if (Tempdata.array[5] == 0)
+                {
+                    if (MessageBox.Show("切换成内控模式?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                    {
+                        Bt_Cmd_Handle("1", 5);
+                    }
+                }
+                else if (Tempdata.array[5] == 1)
+                {
+                    if (MessageBox.Show("切换成外控模式?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                    {
+                        Bt_Cmd_Handle("0", 5);
+                    }
+                }
+            }
+        }
+
+        private void BtMaxFanSpeed_Click(object sender, EventArgs e)
+        {
+            // An empty box sends nothing. Int32.Parse throws on text that is not a whole number,
+            // such as a decimal point.
+            if (NumUDFanMaxSpeed.Text.Length > 0)
+            {
+                // Values below 50 need an explicit confirmation; values of 50 or more are sent
+                // directly.
+                if (Int32.Parse(NumUDFanMaxSpeed.Text) < 50 )
+                {
+                    if (RBLanguageEnglish.Checked)
+                    {
+                        if (MessageBox.Show("Set Fan speed too low may cause machine overheating,leading to alarm，continue? ", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                        {
+                            Bt_Cmd_Handle(NumUDFanMaxSpeed.Text, 54);
+                        }
+                    }
+                    else
+                    {
+                        if (MessageBox.Show("风扇转速过低可能造成机器过热，导致报警，是否继续？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                        {
+                            Bt_Cmd_Handle(NumUDFanMaxSpeed.Text, 54);
+                        }
+                    }
+                }
+                else
+                {
+                    Bt_Cmd_Handle(NumUDFanMaxSpeed.Text, 54);
+                }
+            }
+            // The box is cleared whether or not anything was sent, including after the
+            // confirmation is declined.
+            NumUDFanMaxSpeed.Text = "";
+        }
+
+        private void BtSetInitTime_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDInitTimeSet.Text, 81);
+            NumUDInitTimeSet.Text = "";
+
+        }
+
+        private void BtReset_Click(object sender, EventArgs e)
+        {
+            // The reset command carries no value, so a placeholder 0 is sent.
+            Bt_Cmd_Handle("0", 13);
+        }
+
+        private void BtLD1HAlarmSet_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDLD1HAlarmSet.Text, 19);
+            NumUDLD1HAlarmSet.Text = "";
+        }
+
+        private void BtLD1LAlarmSet_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDLD1LAlarmSet.Text, 77);
+            NumUDLD1LAlarmSet.Text = "";
+        }
+
+        private void BtCavityHAlarmSet_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDCavityHAlarmSet.Text, 25);
+            NumUDCavityHAlarmSet.Text = "";
+        }
+
+        private void BtCavityLAlarmSet_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDCavityLAlarmSet.Text, 80);
+            NumUDCavityLAlarmSet.Text = "";
+        }
+
+        private void BtMachHAlarmSet_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDMachHAlarmSet.Text, 21);
+            NumUDMachHAlarmSet.Text = "";
+        }
+
+        private void BtMachLAlarmSet_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDMachLAlarmSet.Text, 79);
+            NumUDMachLAlarmSet.Text = "";
+        }
+
+        private void BtLD1Set_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDLD1Set.Text, 10);
+            NumUDLD1Set.Text = "";
+        }
+
+        private void BtCAVITYSet_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDCAVITYSet.Text, 30);
+            NumUDCAVITYSet.Text = "";
+        }
+
+        private void BtSHGSet_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDSHGSet.Text, 26);
+            NumUDSHGSet.Text = "";
+        }
+
+        private void BtTHGSet_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDTHGSet.Text, 27);
+            NumUDTHGSet.Text = "";
+        }
+
+        private void BtMaxCurrentSet_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDMaxCurrentSet.Text, 7);
+            NumUDMaxCurrentSet.Text = "";
+        }
+
+        private void BtSN1_Click(object sender, EventArgs e)
+        {
+            if (TbSN1.Text.Length > 0)
+            {
+                // Serial-number parts use a separate frame builder, Bt_SN_Cmd_Handle, not the
+                // numeric one. An empty box sends nothing and leaves the box unchanged.
+                Bt_SN_Cmd_Handle(TbSN1.Text, 12);
+                TbSN1.Text = "";
+            }
+        }
+
+        private void BtSN2_Click(object sender, EventArgs e)
+        {
+            if (TbSN2.Text.Length > 0)
+            {
+                Bt_SN_Cmd_Handle(TbSN2.Text, 22);
+                TbSN2.Text = "";
+            }
+        }
+
+        private void BtSN3_Click(object sender, EventArgs e)
+        {
+            if (TbSN3.Text.Length > 0)
+            {
+                Bt_SN_Cmd_Handle(TbSN3.Text, 23);
+                TbSN3.Text = "";
+            }
+        }
+
+        private void BtTimeCnt_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDTimeCnt.Text, 14);
+            NumUDTimeCnt.Text = "";
+        }
+
+        private void BtAirPumpFreq_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDAirPumpFreq.Text, 31);
+            NumUDAirPumpFreq.Text = "";
+        }
+
+        private void BtAirPumpDuty_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDAirPumpDuty.Text, 32);
+            NumUDAirPumpDuty.Text = "";
+        }
+
+        /// <summary>
+        /// Expects YYMMDD as exactly six characters. Any other length is ignored without a message,
+        /// and the caller clears the box either way.
+        /// </summary>
+        private void DateSet_verify(TextBox textBox)
+        {
+            if (textBox.Text.Length == 6)
+            {
+                int DateSet = Int32.Parse(textBox.Text);
+                // The year must be above 15, the month at most 12, and the day at most 31. For
+                // example, 240315 splits into 24, 03 and 15. These checks do not compare the day
+                // against the length of the month.
+                if ((DateSet / 10000 > 15) && ((DateSet % 10000) / 100 <= 12) && (DateSet % 100 <= 31))
+                {
+                    Bt_Cmd_Handle(textBox.Text, 36);
+                }
+                else
+                {
+                    if (RBLanguageEnglish.Checked)
+                    {
+                        MessageBox.Show("Please enter the correct date.");
+                    }
+                    else
+                    {
+                        MessageBox.Show("请输入正确日期。");
+                    }
+                }
+            }
+        }
+        private void BtRTCDateSet_Click(object sender, EventArgs e)
+        {
+            DateSet_verify(TbRTCDateSet_User);
+            TbRTCDateSet_User.Text = "";
+        }
+        /// <summary>
+        /// Expects HHMMSS as exactly six characters. Any other length is ignored without a message.
+        /// </summary>
+        private void TimeSet_verify(TextBox textBox)
+        {
+            if (textBox.Text.Length == 6)
+            {
+                int TimeSet = Int32.Parse(textBox.Text);
+                // The hour must be below 24 and the minute below 60. The second is accepted up to
+                // and including 60. For example, 235960 passes.
+                if ((TimeSet / 10000 < 24) && ((TimeSet % 10000) / 100 < 60) && (TimeSet % 100 <= 60))
+                {
+                    Bt_Cmd_Handle(textBox.Text, 37);
+                }
+                else
+                {
+                    if (RBLanguageEnglish.Checked)
+                    {
+                        MessageBox.Show("Please enter the correct time.");
+                    }
+                    else
+                    {
+                        MessageBox.Show("请输入正确时间。");
+                    }
+                }
+            }
+        }
+        private void BtRTCTimeSet_Click(object sender, EventArgs e)
+        {
+            TimeSet_verify(TbRTCTimeSet);
+            TbRTCTimeSet.Text = "";
+        }
+
+        private void BtUserLimitDay_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDUserLimitDay_User.Text, 40);
+            NumUDUserLimitDay_User.Text = "";
+        }
+
+        /// <summary>
+        /// Compares registers 44 and 45. When they are equal, encryption is offered and 0 is
+        /// written to 45. Otherwise decoding is offered and the register 44 value is written to 45,
+        /// which makes the two equal again.
+        /// </summary>
+        private void Code_verify()
+        {
+            if (RBLanguageEnglish.Checked)
+            {
+                if (Tempdata.array[44] == Tempdata.array[45])
+                {
+                    if (MessageBox.Show("Encrypt? Remember your password before encrypting. ", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                    {
+                        Bt_Cmd_Handle("0", 45);
+                    }
+                }
+                else
+                {
+                    if (MessageBox.Show("Decode?", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                    {
+                        // This value is sent without the six-digit padding that the login
+                        // comparison uses.
+                        Bt_Cmd_Handle(Tempdata.array[44].ToString(), 45);
+                    }
+                }
+            }
+            else
+            {
+                if (Tempdata.array[44] == Tempdata.array[45])
+                {
+
+                    if (MessageBox.Show("是否加密？加密前请牢记密码。", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                    {
+                        Bt_Cmd_Handle("0", 45);
+                    }
+                }
+                else
+                {
+                    if (MessageBox.Show("是否解密？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                    {
+                        Bt_Cmd_Handle(Tempdata.array[44].ToString(), 45);
+                    }
+                }
+            }
+        }
+
+        private void BtCode_Click(object sender, EventArgs e)
+        {
+            Code_verify();
+        }
+        /// <summary>
+        /// A new password is sent only if it has exactly six characters, differs from the current
+        /// zero-padded password, is not the one rejected value, and is confirmed.
+        /// </summary>
+        private void PasswordReset_verify(TextBox textBox)
+        {
+            if (RBLanguageEnglish.Checked)
+            {
+                if (textBox.Text.Length == 6)
+                {
+                    if (textBox.Text != Tempdata.array[44].ToString("000000"))
+                    {
+                        if (textBox.Text != "000000")
+                        {
+                            if (MessageBox.Show("Reset your password?", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                            {
+                                Bt_Cmd_Handle(textBox.Text, 44);
+                                // The success message is shown right after sending, before any
+                                // reply from the device has been read.
+                                MessageBox.Show("Password reset successful, please login again.");
+                            }
+                        }
+                        else
+                        {
+                            MessageBox.Show("Illegal password. ");
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show("The new password is the same as the old one.");
+                    }
+                }
+                else
+                {
+                    MessageBox.Show("Password length must be 6 digits.");
+                }
+            }
+            else
+            {
+                if (textBox.Text.Length == 6)
+                {
+                    if (textBox.Text != Tempdata.array[44].ToString("000000"))
+                    {
+                        if (textBox.Text != "000000")
+                        {
+                            if (MessageBox.Show("是否重置密码？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                            {
+                                Bt_Cmd_Handle(textBox.Text, 44);
+                                MessageBox.Show("密码重置成功，请重新登录。");
+                            }
+                        }
+                        else
+                        {
+                            MessageBox.Show("密码不合法。");
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show("新密码与原密码相同。");
+                    }
+                }
+                else
+                {
+                    MessageBox.Show("密码长度必须为6位。");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The box is cleared after every attempt, including rejected ones.
+        /// </summary>
+        private void BtPasswordReset_Click(object sender, EventArgs e)
+        {
+            PasswordReset_verify(TbPassword);
+            TbPassword.Text = "";
+        }
+
+        private void BtFanState_Click(object sender, EventArgs e)
+        {
+            if (Tempdata.array[51] == 0)
+            {
+                Bt_Cmd_Handle("1", 51);
+            }
+            else if (Tempdata.array[51] == 1)
+            {
+                Bt_Cmd_Handle("0", 51);
+            }
+        }
+
+        /// <summary>
+        /// Restore, save and clear each carry no value and run only after confirmation.
+        /// </summary>
+        private void BtRestoreFactorySet_Click(object sender, EventArgs e)
+        {
+            if (RBLanguageEnglish.Checked)
+            {
+                if (MessageBox.Show("Restore factory Settings?", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                {
+                    Bt_Cmd_Handle("0", 49);
+
+                }
+            }
+            else
+            {
+                if (MessageBox.Show("是否还原出厂设置？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                {
+                    Bt_Cmd_Handle("0", 49);
+                }
+            }
+        }
+
+        private void BtSaveFactorySet_Click_1(object sender, EventArgs e)
+        {
+            if (RBLanguageEnglish.Checked)
+            {
+                if (MessageBox.Show("Save factory Settings?", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                {
+                    Bt_Cmd_Handle("0", 50);
+
+                }
+            }
+            else
+            {
+                if (MessageBox.Show("是否保存出厂设置？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                {
+                    Bt_Cmd_Handle("0", 50);
+                }
+            }
+        }
+
+        private void BtRecordClr_Click(object sender, EventArgs e)
+        {
+            if (RBLanguageEnglish.Checked)
+            {
+                if (MessageBox.Show("Clear the alarm record?", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                {
+                    Bt_Cmd_Handle("0", 71);
+                }
+            }
+            else
+            {
+                if (MessageBox.Show("是否清除报警记录？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                {
+                    Bt_Cmd_Handle("0", 71);
+                }
+            }
+        }
+
+        /// <summary>
+        /// These tuning setters keep the entered text in the box after sending, unlike the setters
+        /// above.
+        /// </summary>
+        private void BtLDPParam_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDLDPParam.Text, 57);
+        }
+
+        private void BtLDIParam_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDLDIParam.Text, 58);
+        }
+
+        private void BtLDDParam_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDLDDParam.Text, 59);
+        }
+
+        private void BtLDHighLimitParam_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDLDHighLimitParam.Text, 64);
+        }
+
+        private void BtLDLowLimitParam_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDLDLowLimitParam.Text, 63);
+        }
+
+        private void BtCavityPParam_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDCavityPParam.Text, 60);
+        }
+
+        private void BtCavityIParam_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDCavityIParam.Text, 61);
+        }
+
+        private void BtCavityDParam_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDCavityDParam.Text, 62);
+        }
+
+        private void BtCavityHighLimitParam_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDCavityHighLimitParam.Text, 66);
+        }
+
+        private void BtCavityLowLimitParam_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDCavityLowLimitParam.Text, 65);
+        }
+
+        private void BtCurrentGain_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDCurrentGain.Text, 56);
+        }
+
+        private void BtAddStep_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDAddStep.Text, 98);
+        }
+
+        private void BtReduceStep_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDReduceStep.Text, 99);
+        }
+
+        private void BtSetStep_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDSetNumUDSetPostion.Text, 97);
+
+        }
+        private void BtSetPoint_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDSetPoint.Text, 96);
+        }
+
+        private void BtSetMaxPoint_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDSetMaxPoint.Text, 110);
+        }
+        /// <summary>
+        /// This writes the same registers, 26 and 27, as BtSHGSet and BtTHGSet, but from different
+        /// input boxes.
+        /// </summary>
+        private void BtSetPointSHG_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDSHG.Text, 26);
+        }
+        private void BtSetPointTHG_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDTHG.Text, 27);
+        }
+        private void BtSetCrystleTime_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDCrystleTime.Text, 95);
+        }
+        /// <summary>
+        /// After the toggle, polling is re-enabled because the Q-drive page stops its timer after
+        /// each full pass. This lets the new state be read back.
+        /// </summary>
+        private void BtQMode_Click(object sender, EventArgs e)
+        {
+            if (Tempdata.array[102] == 0)
+            {
+                Bt_Cmd_Handle("1", 102);
+            }
+            else if (Tempdata.array[102] == 1)
+            {
+                Bt_Cmd_Handle("0", 102);
+            }
+            // Polling restarts even when the cached state is neither 0 nor 1 and no command was
+            // sent.
+            timer2read.Enabled = true;
+        }
+        /// <summary>
+        /// Each Q-drive setter restarts polling so the page shows the device's value after the
+        /// write.
+        /// </summary>
+        private void BtFPSWidth_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDFPSWidth.Text, 104);
+            NumUDFPSWidth.Text = "";
+            timer2read.Enabled = true;
+        }
+        private void BtFPSLenth_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDFPSLenth.Text, 105);
+            NumUDFPSLenth.Text = "";
+            timer2read.Enabled = true;
+        }
+        private void FPSWindow_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDFPSWindow.Text, 106);
+            NumUDFPSWindow.Text = "";
+            timer2read.Enabled = true;
+        }
+        private void BtBtRFPower_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDRFPower.Text, 107);
+            NumUDRFPower.Text = "";
+            timer2read.Enabled = true;
+        }
+        private void BtAdvanceRFPower_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDAdvanceRFPower.Text, 108);
+            NumUDAdvanceRFPower.Text = "";
+            timer2read.Enabled = true;
+        }
+        /// <summary>
+        /// Sends nothing. It only restarts one read pass over the Q-drive registers.
+        /// </summary>
+        private void BtQinquire_Click(object sender, EventArgs e)
+        {
+            timer2read.Enabled = true;
+        }
+        /// <summary>
+        /// The ZR setters do not restart timer2read. The ZR page's polling never stops on its own.
+        /// </summary>
+        private void BtFPSLenth_ZR_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDFPSLenth_ZR.Text, 183);
+            NumUDFPSLenth_ZR.Text = "";
+        }
+        private void FPSWindow_ZR_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDFPSWindow_ZR.Text, 184);
+            NumUDFPSWindow_ZR.Text = "";
+        }
+        private void BtAdvanceRFPower_ZR_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDAdvanceRFPower_ZR.Text, 185);
+            NumUDAdvanceRFPower_ZR.Text = "";
+        }
+        /// <summary>
+        /// Register 187 selects the range with fixed codes, 70 or 71. The codes are sent as text
+        /// and handled like entered values.
+        /// </summary>
+        private void Button_big_range_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle("70", 187);
+        }
+
+        private void Button_small_range_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle("71", 187);
+        }
+
+        /// <summary>
+        /// Register 189 takes a step code: 12 steps up and 11 steps down. Register 188 below uses
+        /// the same pair.
+        /// </summary>
+        private void Button_AdvanceRFPower_increase_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle("12", 189);
+        }
+
+        private void Button_Button_AdvanceRFPower_reduce_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle("11", 189);
+        }
+
+        private void Button_increase_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle("12", 188);
+        }
+
+        private void Button_reduce_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle("11", 188);
+        }
+
+        private void Button_inquire_temp_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle("1", 179);
+        }
+
+        private void Button_inquire_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle("1", 180);
+        }
+
+        private void Button_save_q_Click(object sender, EventArgs e)
+        {
+            // This prompt is always in Chinese, regardless of the language selection.
+            if (MessageBox.Show("是否保存Q驱参数？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+            {
+                Bt_Cmd_Handle("1", 186);
+            }
+        }
+
+
+        private void BtFPGA_CtrlMode_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDFPGA_CtrlMode.Text, 239);
+        }
+
+        private void BtEQ_Width_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDEQ_Width.Text, 240);
+
+        }
+
+        private void BtPWMFreq_Click(object sender, EventArgs e)
+        {
+            Bt_Cmd_Handle(NumUDPWMFreq.Text, 241);
+        }
+    }
+}

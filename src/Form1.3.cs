@@ -1,0 +1,277 @@
+using System;
+using System.Windows.Forms;
+using System.IO.Ports;
+
+namespace VALSALIO
+{
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// Each Set button sends its field's text with a fixed command code; the code, not the
+        /// button, selects the parameter on the device.
+        /// </summary>
+        private void BtPWMDuty_Click(object sender, EventArgs e) { Bt_Cmd_Handle(NumUDPWMDuty.Text, 242); }
+        private void BtFPSDuty_Click(object sender, EventArgs e) { Bt_Cmd_Handle(NumUDFPSDuty.Text, 243); }
+        private void BtGATEFreq_Click(object sender, EventArgs e) { Bt_Cmd_Handle(NumUDGATEFreq.Text, 244); }
+        private void BtGATEDuty_Click(object sender, EventArgs e) { Bt_Cmd_Handle(NumUDGATEDuty.Text, 245); }
+        /// <summary>
+        /// Tooltips are replaced outright rather than matched, so they follow the selected language
+        /// regardless of their current text.
+        /// </summary>
+        private void ToolTip_Set()
+        {
+            if (RBLanguageEnglish.Checked == true)
+            {
+                toolTip.SetToolTip(this.NumUDUserLimitDay_User, "0 is End\r\n1-254 is 1-254 day \r\n255 is Forever\r\n");
+                toolTip.SetToolTip(this.BtUserLimitDay, "0 is End\r\n1-254 is 1-254 day \r\n255 is Forever\r\n");
+            }
+            else
+            {
+                toolTip.SetToolTip(this.NumUDUserLimitDay_User, "0 无使用权\r\n1-254 有效期1到254天\r\n255 永久有效\r\n");
+                toolTip.SetToolTip(this.BtUserLimitDay, "0 无使用权\r\n1-254 有效期1到254天\r\n255 永久有效\r\n");
+            }
+        }
+        /// <summary>
+        /// Walks the whole control tree and flips captions between the two languages by exact text
+        /// match. A caption not listed in both tables is left as it is, so a caption renamed in the
+        /// designer must be renamed here too or it stops switching.
+        /// </summary>
+        private void Language_Set(Control fatherControl)
+        {
+             foreach (Control TheControl in fatherControl.Controls)
+            {
+					  // Recurse first so that nested group boxes and tab pages are translated as
+					  // well as top-level controls.
+					  if (TheControl.Controls != null) { Language_Set(TheControl); }
+					  // Every NumericUpDown loses its shown text on a language switch, so any
+					  // typed but unsent value is cleared.
+					  if (TheControl is NumericUpDown) { ((NumericUpDown)TheControl).Text = ""; }
+					  
+					  // These two labels are set on every loop pass rather than by text match, so
+					  // they follow the radio button whatever their current caption is.
+					  if (RBLanguageEnglish.Checked == true) 
+					  {
+						 LabGearSelection.Text = "Gear Selection";
+						 Label_Gain.Text = "Gain";
+					  }
+					  else
+					  {
+						 LabGearSelection.Text = "档位选择";
+						 Label_Gain.Text = "增益";
+					  }
+					  
+
+					  // Matching is per control type: "设置" becomes "Setting" on a GroupBox but
+					  // "Apply" on a Button, so the same Chinese caption must stay in both tables
+					  // with its own English text.
+					  if (TheControl is System.Windows.Forms.GroupBox)
+					  {
+					      if (RBLanguageEnglish.Checked == true) 
+					      {
+						     if(((GroupBox)TheControl).Text == "实时数据"){((GroupBox)TheControl).Text = "Real Time Data";	}
+						     if(((GroupBox)TheControl).Text == "设置"	  ){((GroupBox)TheControl).Text = "Setting";			}			
+						     if(((GroupBox)TheControl).Text == "报警设置"){((GroupBox)TheControl).Text = "Alarm Setting";		}
+						     if(((GroupBox)TheControl).Text == "温度设置"){((GroupBox)TheControl).Text = "Temperature Setting";	}
+						     if(((GroupBox)TheControl).Text == "报警次数"){((GroupBox)TheControl).Text = "Alarm Count";			}
+						     if(((GroupBox)TheControl).Text == "厂家参数"){((GroupBox)TheControl).Text = "Factory Parameter";	}
+						     if(((GroupBox)TheControl).Text == "用户参数"){((GroupBox)TheControl).Text = "User Parameter";		}
+						     if(((GroupBox)TheControl).Text == "主参数"){((GroupBox)TheControl).Text = "Main Parameter";		}
+						     if(((GroupBox)TheControl).Text == "控温参数"){((GroupBox)TheControl).Text = "Temperature Control Parameter";		}
+						     if(((GroupBox)TheControl).Text == "点击查询实时数据"){((GroupBox)TheControl).Text = "Querying Real-time Data";		}
+						     if(((GroupBox)TheControl).Text == "Q驱参数"){((GroupBox)TheControl).Text = "QDrive Parameter";		}
+					      }
+					      else
+					      {
+						     if(((GroupBox)TheControl).Text == "Real Time Data"  			  ){((GroupBox)TheControl).Text = "实时数据";	}
+						     if(((GroupBox)TheControl).Text == "Setting"	 				  ){((GroupBox)TheControl).Text = "设置";			}			
+						     if(((GroupBox)TheControl).Text == "Alarm Setting"			  ){((GroupBox)TheControl).Text = "报警设置";		}
+						     if(((GroupBox)TheControl).Text == "Temperature Setting"	  ){((GroupBox)TheControl).Text = "温度设置";	}
+						     if(((GroupBox)TheControl).Text == "Alarm Count"		 	  ){((GroupBox)TheControl).Text = "报警次数";			}
+						     if(((GroupBox)TheControl).Text == "Factory Parameter"      ){((GroupBox)TheControl).Text = "厂家参数";	}
+						     if(((GroupBox)TheControl).Text == "User Parameter"		  ){((GroupBox)TheControl).Text = "用户参数";		}
+						     if(((GroupBox)TheControl).Text == "Main Parameter"		  ){((GroupBox)TheControl).Text = "主参数";		}
+						     if(((GroupBox)TheControl).Text == "Temperature Control Parameter"		  ){((GroupBox)TheControl).Text = "控温参数";		}
+						     if(((GroupBox)TheControl).Text == "Querying Real-time Data"  ){((GroupBox)TheControl).Text = "点击查询实时数据";		}
+						     if(((GroupBox)TheControl).Text == "QDrive Parameter"  ){((GroupBox)TheControl).Text = "Q驱参数";		}
+					      }	
+					  }
+					  // Tab captions use their own wording, such as "Temperature Set" here against
+					  // "Temperature Setting" on a GroupBox, so the two tables must not be merged.
+					  if (TheControl is System.Windows.Forms.TabPage)
+					  {
+					      if (RBLanguageEnglish.Checked == true) 
+					      {
+						     if(((TabPage)TheControl).Text == "实时状态"){((TabPage)TheControl).Text = "Real Time State";}
+						     if(((TabPage)TheControl).Text == "温度设置"	  ){((TabPage)TheControl).Text = "Temperature Set";			}			
+						     if(((TabPage)TheControl).Text == "报警记录"){((TabPage)TheControl).Text = "Alarm Record";}
+						     if(((TabPage)TheControl).Text == "厂家参数"){((TabPage)TheControl).Text = "Factory Parameter";	}
+						     if(((TabPage)TheControl).Text == "用户参数"){((TabPage)TheControl).Text = "User Parameter";		}
+						     if(((TabPage)TheControl).Text == "技术参数"){((TabPage)TheControl).Text = "technique Parameter";		}
+						     if(((TabPage)TheControl).Text == "历史数据"){((TabPage)TheControl).Text = "History Data";		}
+						     if(((TabPage)TheControl).Text == "MELTATEC Q驱参数"){((TabPage)TheControl).Text = "MELTATEC QDrive Parameter";		}
+						     if(((TabPage)TheControl).Text == "ZR Q驱参数"){((TabPage)TheControl).Text = "ZR QDrive Parameter";		}
+					      }
+					      else
+					      {
+						     if(((TabPage)TheControl).Text == "Real Time State" ){((TabPage)TheControl).Text = "实时状态";}
+						     if(((TabPage)TheControl).Text == "Temperature Set"	 ){((TabPage)TheControl).Text = "温度设置";			}			
+						     if(((TabPage)TheControl).Text == "Alarm Record"	 ){((TabPage)TheControl).Text = "报警记录";}
+						     if(((TabPage)TheControl).Text == "Factory Parameter"){((TabPage)TheControl).Text = "厂家参数";	}
+						     if(((TabPage)TheControl).Text == "User Parameter"	 ){((TabPage)TheControl).Text = "用户参数";		}
+						     if(((TabPage)TheControl).Text == "technique Parameter"	 ){((TabPage)TheControl).Text = "技术参数";		}
+						     if(((TabPage)TheControl).Text == "History Data"	 ){((TabPage)TheControl).Text = "历史数据";		}
+						     if(((TabPage)TheControl).Text == "MELTATEC QDrive Parameter"	 ){((TabPage)TheControl).Text = "MELTATEC Q驱参数";		}
+						     if(((TabPage)TheControl).Text == "ZR QDrive Parameter"	 ){((TabPage)TheControl).Text = "ZR Q驱参数";		}
+					      }	
+					  }
+					  
+					  if (TheControl is System.Windows.Forms.Button)
+					  {
+					      if (RBLanguageEnglish.Checked == true) 
+					      {
+						     if(((Button)TheControl).Text == "登录"){((Button)TheControl).Text = "Login";}
+						     if(((Button)TheControl).Text == "重置"){((Button)TheControl).Text = "Reset";}
+						     if(((Button)TheControl).Text == "还原"){((Button)TheControl).Text = "Restore";}
+						     if(((Button)TheControl).Text == "保存"){((Button)TheControl).Text = "Save";}
+						     if(((Button)TheControl).Text == "清除记录"){((Button)TheControl).Text = "Clear";}
+						     if(((Button)TheControl).Text == "设置"){((Button)TheControl).Text = "Apply";}
+						     if(((Button)TheControl).Text == "切换"){((Button)TheControl).Text = "Switch";}
+						     if(((Button)TheControl).Text == "加密"){((Button)TheControl).Text = "Encrypt";}
+						     if(((Button)TheControl).Text == "查询"){((Button)TheControl).Text = "Inquire";}
+						     if(((Button)TheControl).Text == "增大"){((Button)TheControl).Text = "Increase";}
+						     if(((Button)TheControl).Text == "减小"){((Button)TheControl).Text = "Decrease";}
+						     if(((Button)TheControl).Text == "大档"){((Button)TheControl).Text = "Big";}
+						     if(((Button)TheControl).Text == "小档"){((Button)TheControl).Text = "Small";}
+						     if(((Button)TheControl).Text == "保存参数"){((Button)TheControl).Text = "Save Parameter";}
+					      }
+					      else
+					      {
+						     if(((Button)TheControl).Text == "Login"			 ){((Button)TheControl).Text = "登录";}
+						     if(((Button)TheControl).Text == "Reset"			 ){((Button)TheControl).Text = "重置";}
+						     if(((Button)TheControl).Text == "Restore"		 ){((Button)TheControl).Text = "还原";}
+						     if(((Button)TheControl).Text == "Save"			 ){((Button)TheControl).Text = "保存";}
+						     if(((Button)TheControl).Text == "Clear"			 ){((Button)TheControl).Text = "清除记录";}
+						     if(((Button)TheControl).Text == "Apply"			 ){((Button)TheControl).Text = "设置";}
+						     if(((Button)TheControl).Text == "Switch"		 ){((Button)TheControl).Text = "切换";}
+						     if(((Button)TheControl).Text == "Encrypt"		 ){((Button)TheControl).Text = "加密";}
+						     if(((Button)TheControl).Text == "Inquire"		 ){((Button)TheControl).Text = "查询";}
+						     if(((Button)TheControl).Text == "Increase"		 ){((Button)TheControl).Text = "增大";}
+						     if(((Button)TheControl).Text == "Decrease"		 ){((Button)TheControl).Text = "减小";}
+						     if(((Button)TheControl).Text == "Big"			 ){((Button)TheControl).Text = "大档";}
+						     if(((Button)TheControl).Text == "Small"			 ){((Button)TheControl).Text = "小档";}
+						     if(((Button)TheControl).Text == "Save Parameter"){((Button)TheControl).Text = "保存参数";}
+					      }	
+					  }
+            }
+        }
+        /// <summary>
+        /// On a RadioButton, Checked is already updated when Click is raised, so both helpers read
+        /// the new language.
+        /// </summary>
+        private void RBLanguageEnglish_Click(object sender, EventArgs e)
+        {
+            ToolTip_Set(); Language_Set(this);
+        }
+        private void RBLanguageChinese_Click(object sender, EventArgs e)
+        {
+            ToolTip_Set(); Language_Set(this);
+        }
+        /// <summary>
+        /// Key filter for NumericUpDown fields. It allows one decimal point, none when the field
+        /// has zero decimal places, and never a comma. Other characters are left to the control.
+        /// </summary>
+        public void Input_Check(KeyPressEventArgs e, NumericUpDown ID)
+        {
+            // Checks the text already in the field, so a second '.' is rejected even if the first
+            // one was pasted.
+            if ((e.KeyChar == '.') && (ID.Text.IndexOf(".") >= 0)) { e.Handled = true; }
+            if ((ID.DecimalPlaces == 0) && (e.KeyChar == '.')) { e.Handled = true; }
+            if ((e.KeyChar == ',')) { e.Handled = true; }
+        }
+		  /// <summary>
+		  /// Key filter for free text holding a decimal number. It allows digits, backspace (8) and
+		  /// at most one '.', never as the first character.
+		  /// </summary>
+		  public void Input_Check(KeyPressEventArgs e, String str)
+		  {
+				if (!((e.KeyChar >= '0') && (e.KeyChar <= '9')))
+				{
+					if (e.KeyChar != 8 && e.KeyChar != '.') { e.Handled = true; }
+				}
+				if (e.KeyChar == '.') { if (str.IndexOf(".") >= 0) { e.Handled = true; }  }
+				// A leading '.' is rejected because the string is still empty when it is typed.
+				if (e.KeyChar == '.') { if (str.Length <= 0) { e.Handled = true; } }
+				
+		  }
+		  /// <summary>
+		  /// Key filter for whole-number text such as date, time and password fields. Only digits
+		  /// and backspace (8) pass.
+		  /// </summary>
+		  public void Input_Check(KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '.') { e.Handled = true; }
+				if (e.KeyChar == ',') { e.Handled = true; }
+				// This check alone already blocks '.' and ','; the two lines above repeat that for
+				// those keys.
+				if (!char.IsDigit(e.KeyChar) && e.KeyChar != 8) { e.Handled = true; }
+		  }
+        private void NumUDDuty_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDDuty); }
+        private void NumUDFrequency_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDFrequency); }
+        private void NumUDCurrentSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDCurrentSet); }
+        private void NumUDInitTimeSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDInitTimeSet); }
+        private void NumUDLD1HAlarmSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDLD1HAlarmSet); }
+        private void NumUDLD1LAlarmSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDLD1LAlarmSet); }
+        private void NumUDCavityHAlarmSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDCavityHAlarmSet); }
+        private void NumUDCavityLAlarmSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDCavityLAlarmSet); }
+        private void NumUDMachHAlarmSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDMachHAlarmSet); }
+        private void NumUDMachLAlarmSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDMachLAlarmSet); }
+        private void NumUDLD1Set_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDLD1Set); }
+        private void NumUDCAVITYSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDCAVITYSet); }
+        private void NumUDSHGSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDSHGSet); }
+        private void NumUDTHGSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDTHGSet); }
+        private void NumUDMaxCurrentSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDMaxCurrentSet); }
+        private void NumUDTimeCnt_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDTimeCnt); }
+        private void NumUDAirPumpFreq_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDAirPumpFreq); }
+        private void NumUDAirPumpDuty_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDAirPumpDuty); }
+        /// <summary>
+        /// Date and time fields take digits only, so any separators must be added elsewhere.
+        /// </summary>
+        private void TbRTCDateSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e); }
+        private void TbRTCTimeSet_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e); }
+        private void NumUDUserLimitDay_User_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDUserLimitDay_User); }
+        private void TbPassWord_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e); }
+        /// <summary>
+        /// The handler name and the control it filters differ (MaxFanSpeed against FanMaxSpeed);
+        /// the designer wiring uses the handler name.
+        /// </summary>
+        private void NumUDMaxFanSpeed_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDFanMaxSpeed); }
+        private void NumUDCurrentGain_KeyPress(object sender, KeyPressEventArgs e) { Input_Check(e, NumUDCurrentGain); }
+        
+        string Text1Show(int conectfail, string str2Write1, double str2Write2)
+        {
+            string str="\0";
+            // Dashes replace the value when the passed fail code is 5 or the shared failure
+            // counter has passed 60, so a stale reading is never shown as live.
+            if(conectfail==5 ||Communicate_Fail_Cnt>60){str=str2Write1+"- - -";}
+            else{str = str2Write1 + ((str2Write2-str2Write2/1.6*0.6)).ToString("f1");}
+            return str;
+        }
+        string Text2Show(int conectfail, string str2Write1, string str2Write2)
+        {
+            string str="\0";
+            // Same dash rule as Text1Show; the value string is appended unchanged.
+            if(conectfail==5 ||Communicate_Fail_Cnt>60){str=str2Write1+"- - -";}
+            else{str = str2Write1 + str2Write2;}
+            return str;
+        }
+        string Text2Show(int conectfail, string str2Write1, string str2Write2, string str2Write3)
+        {
+            string str="\0";
+            // Same dash rule; when the link is up the value and its trailing unit text are joined
+            // after the prefix.
+            if(conectfail==5 ||Communicate_Fail_Cnt>60){str=str2Write1+"- - -";}
+            else{str = str2Write1 + str2Write2 + str2Write3;}
+            return str;
+        }
+    }
+}
