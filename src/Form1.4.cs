@@ -159,7 +159,7 @@ namespace VALSALIO
                             {
                                 // The serial number is the three parts joined in order sn1, sn2,
                                 // sn3. Any exception leaves the previous text.
-                                LabSnNumber.Text = Text2Show(Tempdata.conect[12], "      SN Number: ", Tempdata.sn1 + Tempdata.sn2 + Tempdata.sn3);
+                                LabSnNumber.Text = Text2Show(Tempdata.conect[12], "      SN Number: ", Tempdata.SerialNumber1 + Tempdata.SerialNumber2 + Tempdata.SerialNumber3);
                             }
                             catch
                             {
@@ -356,14 +356,14 @@ namespace VALSALIO
                             real = Tempdata.array[67] / (Math.Pow(10, 1));
                             LabVoltage.Text = Text2Show(Tempdata.conect[67], "     Voltage: ", real.ToString(), "V");
 
-                            LabSN1.Text = Text2Show(Tempdata.conect[12], "     SN1: ", Tempdata.sn1);
-                            LabSN2.Text = Text2Show(Tempdata.conect[22], "     SN2: ", Tempdata.sn2);
-                            LabSN3.Text = Text2Show(Tempdata.conect[23], "     SN3: ", Tempdata.sn3);
+                            LabSN1.Text = Text2Show(Tempdata.conect[12], "     SN1: ", Tempdata.SerialNumber1);
+                            LabSN2.Text = Text2Show(Tempdata.conect[22], "     SN2: ", Tempdata.SerialNumber2);
+                            LabSN3.Text = Text2Show(Tempdata.conect[23], "     SN3: ", Tempdata.SerialNumber3);
                             try
                             {
                                 // The full serial is sn1 + sn2 + sn3. On an exception the old text
                                 // remains.
-                                LabSnNumber_Fact.Text = Text2Show(Tempdata.conect[12], "   SN Number: ", Tempdata.sn1 + Tempdata.sn2 + Tempdata.sn3);
+                                LabSnNumber_Fact.Text = Text2Show(Tempdata.conect[12], "   SN Number: ", Tempdata.SerialNumber1 + Tempdata.SerialNumber2 + Tempdata.SerialNumber3);
                             }
                             catch
                             {
@@ -689,7 +689,7 @@ namespace VALSALIO
 
                             try
                             {
-                                LabSnNumber.Text = Text2Show(Tempdata.conect[12], "  机器SN号: ", Tempdata.sn1 + Tempdata.sn2 + Tempdata.sn3);
+                                LabSnNumber.Text = Text2Show(Tempdata.conect[12], "  机器SN号: ", Tempdata.SerialNumber1 + Tempdata.SerialNumber2 + Tempdata.SerialNumber3);
                             }
                             catch
                             {
@@ -875,12 +875,12 @@ namespace VALSALIO
                             real = Tempdata.array[67] / (Math.Pow(10, 1));
                             LabVoltage.Text = Text2Show(Tempdata.conect[67], "供电电压: ", real.ToString(), "V");
 
-                            LabSN1.Text = Text2Show(Tempdata.conect[12], "SN1: ", Tempdata.sn1);
-                            LabSN2.Text = Text2Show(Tempdata.conect[22], "SN2: ", Tempdata.sn2);
-                            LabSN3.Text = Text2Show(Tempdata.conect[23], "SN3: ", Tempdata.sn3);
+                            LabSN1.Text = Text2Show(Tempdata.conect[12], "SN1: ", Tempdata.SerialNumber1);
+                            LabSN2.Text = Text2Show(Tempdata.conect[22], "SN2: ", Tempdata.SerialNumber2);
+                            LabSN3.Text = Text2Show(Tempdata.conect[23], "SN3: ", Tempdata.SerialNumber3);
                             try
                             {
-                                LabSnNumber_Fact.Text = Text2Show(Tempdata.conect[12], "机器SN号: ", Tempdata.sn1 + Tempdata.sn2 + Tempdata.sn3);
+                                LabSnNumber_Fact.Text = Text2Show(Tempdata.conect[12], "机器SN号: ", Tempdata.SerialNumber1 + Tempdata.SerialNumber2 + Tempdata.SerialNumber3);
                             }
                             catch
                             {
