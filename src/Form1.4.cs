@@ -142,7 +142,7 @@ namespace VALSALIO
                             LabFactoryCurrentSet.Text = Text2Show(Tempdata.conect[48], "  Factory Current: ", real.ToString(), "A");
 
                             real = Tempdata.array[14] / (Math.Pow(10, 1));
-                            LabTimeCnt.Text = Text2Show(Tempdata.array[14], "            Timer: ", real.ToString(), "H");
+                            LabTimeCnt.Text = Text2Show(Tempdata.conect[14], "            Timer: ", real.ToString(), "H");
 
                             // Slot 0 packs two versions into one decimal number. For 123456789,
                             // the main board reads 1.2.34: the first digit, the second digit, then
@@ -842,7 +842,7 @@ namespace VALSALIO
                             LabSHGSET.Text = Text2Show(Tempdata.conect[26], "     SHG 设定温度: ", real.ToString(), "℃");
 
                             real = Tempdata.array[27] / (Math.Pow(10, 2));
-                            LabTHGSET.Text = Text2Show(Tempdata.array[27], "     THG 设定温度: ", real.ToString(), "℃");
+                            LabTHGSET.Text = Text2Show(Tempdata.conect[27], "     THG 设定温度: ", real.ToString(), "℃");
                         }
                         break;
                     case "WarmingRecordPage":
