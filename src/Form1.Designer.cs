@@ -3,6 +3,18 @@ namespace VALSALIO
     partial class Form1
     {
         /// <summary>
+        /// Disposes the components, the timers among them, with the form.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
         /// Creates the form's controls, lays them out and wires their events.
         /// </summary>
         private void InitializeComponent()
