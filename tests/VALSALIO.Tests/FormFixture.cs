@@ -49,21 +49,62 @@ namespace VALSALIO.Tests
             tabs.SelectedTab = tabs.TabPages[page];
         }
 
-        /// <summary>Feeds the device's reply to a read of code with value, as SpCom_DataReceived does.</summary>
+        /// <summary>A frame as the device sends it, with its checksum worked out here.</summary>
+        protected static byte[] Frame(int rw, int code, params byte[] data)
+        {
+            var frame = new byte[] { 0xfe, 0xef, 0xff, (byte)rw, (byte)code, data[0], data[1], data[2], data[3], 0, 0 };
+            int crc = 0xff;
+            for (int i = 2; i < 9; i++)
+            {
+                crc ^= frame[i];
+            }
+            frame[10] = (byte)(crc ^ 0xa1);
+            return frame;
+        }
+
+        /// <summary>Hands received bytes to Data_procces as SpCom_DataReceived does.</summary>
+        protected void Feed(params byte[] received)
+        {
+            Form.Data_procces(Process.ByteToHexStr(received));
+            Form.Communicate_Fail_Cnt = 0;
+        }
+
+        /// <summary>Feeds the device's reply to a read of code with value.</summary>
         protected void Reply(int code, int value)
         {
-            var frame = new List<string> { "fe", "ef", "ff", "01", code.ToString("x") };
-            frame.AddRange(BitConverter.GetBytes(value).Select(b => b.ToString("x")));
-            frame.AddRange(new[] { "00", "00" });
-            frame[10] = Form.Cmd_crc(frame.ToArray()).ToString("x");
-            Form.Data_procces(Process.ByteToHexStr(frame.Select(s => Convert.ToByte(s, 16)).ToArray()));
-            Form.Communicate_Fail_Cnt = 0;
+            Feed(Frame(Form1.READ, code, BitConverter.GetBytes(value)));
         }
 
         /// <summary>The pending write frame as bytes, or null when none waits.</summary>
         protected byte[] Sent()
         {
             return Form.boolsendcmd ? Form.cmd2send.Select(s => Convert.ToByte(s, 16)).ToArray() : null;
+        }
+
+        protected void AssertWrite(int code, params byte[] data)
+        {
+            Assert.Equal(Frame(Form1.WRITE, code, data), Sent());
+        }
+
+        protected void AssertWrite(int code, int value)
+        {
+            AssertWrite(code, BitConverter.GetBytes(value));
+        }
+
+        protected T Field<T>(string name)
+        {
+            return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+        }
+
+        protected void Login(string word)
+        {
+            Find<TextBox>("TbPassword_administier").Text = word;
+            Press("BtEngineerLogin");
+        }
+
+        protected string[] TabCaptions()
+        {
+            return Find<TabControl>("tabControl").TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
         }
 
         protected void Press(string button)

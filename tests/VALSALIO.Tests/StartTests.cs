@@ -10,8 +10,7 @@ namespace VALSALIO.Tests
         public void LoadSetsTitleTabsTimeStampAndHidesZrGainControls()
         {
             Assert.EndsWith(" USER V2.1", Form.Text);
-            Assert.Equal(new[] { "Real Time State", "Alarm Record", "User Parameter", "ZR QDrive Parameter" },
-                Find<TabControl>("tabControl").TabPages.Cast<TabPage>().Select(p => p.Text).ToArray());
+            Assert.Equal(new[] { "Real Time State", "Alarm Record", "User Parameter", "ZR QDrive Parameter" }, TabCaptions());
             Assert.Equal("202211231121", Find<Label>("TimeStamp").Text);
 
             Select("QDriveZRPage");
