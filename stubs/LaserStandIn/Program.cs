@@ -1,3 +1,4 @@
+// Stand-in for the laser controller at the other end of the serial line (stubs/run.sh).
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,4 @@
+// Stand-in for the host part that Mono lacks: raising SerialPort.DataReceived (stubs/run.sh).
 using System;
 using System.IO.Ports;
 using System.Linq;
