@@ -423,7 +423,7 @@ namespace VALSALIO
             this.LabSnNumber.Name = "LabSnNumber";
             this.LabSnNumber.Size = new System.Drawing.Size(400, 23);
             this.LabSnNumber.Text = "机器SN号: ";
-            this.pictureBox1.Location = new System.Drawing.Point(700, 2);
+            this.pictureBox1.Location = new System.Drawing.Point(690, 2);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(100, 36);
             this.LabMainVersionText.Location = new System.Drawing.Point(10, 328);
@@ -1333,7 +1333,7 @@ namespace VALSALIO
             this.LabSaveFactorySet.Name = "LabSaveFactorySet";
             this.LabSaveFactorySet.Size = new System.Drawing.Size(220, 23);
             this.LabSaveFactorySet.Text = "保存出厂设定: ";
-            this.TimeStamp.Location = new System.Drawing.Point(806, 12);
+            this.TimeStamp.Location = new System.Drawing.Point(790, 12);
             this.TimeStamp.Name = "TimeStamp";
             this.TimeStamp.Size = new System.Drawing.Size(90, 20);
             this.GBbackground.Controls.Add(this.LabRestTemp);
@@ -1851,7 +1851,7 @@ namespace VALSALIO
             this.Button_AdvanceRFPower_increase.Size = new System.Drawing.Size(80, 23);
             this.Button_AdvanceRFPower_increase.Text = "增大";
             this.Button_AdvanceRFPower_increase.Click += new System.EventHandler(this.Button_AdvanceRFPower_increase_Click);
-            this.Button_inquire.Location = new System.Drawing.Point(236, 48);
+            this.Button_inquire.Location = new System.Drawing.Point(212, 48);
             this.Button_inquire.Name = "Button_inquire";
             this.Button_inquire.Size = new System.Drawing.Size(80, 23);
             this.Button_inquire.Text = "查询";
@@ -1933,18 +1933,18 @@ namespace VALSALIO
             this.groupBox1.Text = "点击查询实时数据";
             this.LabQSoftwareVersion_ZR.Location = new System.Drawing.Point(10, 48);
             this.LabQSoftwareVersion_ZR.Name = "LabQSoftwareVersion_ZR";
-            this.LabQSoftwareVersion_ZR.Size = new System.Drawing.Size(220, 23);
+            this.LabQSoftwareVersion_ZR.Size = new System.Drawing.Size(200, 23);
             this.LabQSoftwareVersion_ZR.Text = "软件版本: ";
             this.LabQDriveTemp_ZR.Location = new System.Drawing.Point(10, 20);
             this.LabQDriveTemp_ZR.Name = "LabQDriveTemp_ZR";
-            this.LabQDriveTemp_ZR.Size = new System.Drawing.Size(220, 23);
+            this.LabQDriveTemp_ZR.Size = new System.Drawing.Size(200, 23);
             this.LabQDriveTemp_ZR.Text = "Q驱温度: ";
             this.BtQinquire.Location = new System.Drawing.Point(10, 104);
             this.BtQinquire.Name = "BtQinquire";
             this.BtQinquire.Size = new System.Drawing.Size(80, 23);
             this.BtQinquire.Text = "查询";
             this.BtQinquire.Click += new System.EventHandler(this.BtQinquire_Click);
-            this.Button_inquire_temp.Location = new System.Drawing.Point(236, 20);
+            this.Button_inquire_temp.Location = new System.Drawing.Point(212, 20);
             this.Button_inquire_temp.Name = "Button_inquire_temp";
             this.Button_inquire_temp.Size = new System.Drawing.Size(80, 23);
             this.Button_inquire_temp.Text = "查询";

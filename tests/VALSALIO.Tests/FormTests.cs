@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -59,6 +60,19 @@ namespace VALSALIO.Tests
             Assert.False(Refused(e => Form.Input_Check(e), '\b'));
             Assert.True(Refused(e => Form.Input_Check(e), '.'));
             Assert.True(Refused(e => Form.Input_Check(e), 'a'));
+        }
+
+        [Fact]
+        public void TimeStampAndQueryButtonsShowWholeAtTheDefaultSize()
+        {
+            Select("QDriveZRPage");
+            foreach (var name in new[] { "TimeStamp", "Button_inquire_temp", "Button_inquire" })
+            {
+                var control = Find<Control>(name);
+                var siblings = control.Parent.Controls.Cast<Control>();
+                Assert.True(control.Parent.ClientRectangle.Contains(control.Bounds), name);
+                Assert.DoesNotContain(siblings.TakeWhile(c => c != control), c => c.Visible && c.Bounds.IntersectsWith(control.Bounds));
+            }
         }
 
         [Fact]
