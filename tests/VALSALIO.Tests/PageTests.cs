@@ -100,7 +100,8 @@ namespace VALSALIO.Tests
         {
             Select("UserParamPage");
             foreach (var refused in new[] { new[] { "TbRTCDateSet_User", "150101", "BtRTCDateSet" }, new[] { "TbRTCDateSet_User", "240132", "BtRTCDateSet" },
-                new[] { "TbRTCTimeSet", "236000", "BtRTCTimeSet" }, new[] { "TbRTCTimeSet", "235961", "BtRTCTimeSet" } })
+                new[] { "TbRTCTimeSet", "236000", "BtRTCTimeSet" }, new[] { "TbRTCTimeSet", "235961", "BtRTCTimeSet" },
+                new[] { "TbRTCDateSet_User", "24a315", "BtRTCDateSet" }, new[] { "TbRTCTimeSet", "12:300", "BtRTCTimeSet" } })
             {
                 Find<TextBox>(refused[0]).Text = refused[1];
                 Assert.Single(Answer("OK", () => Press(refused[2])));
