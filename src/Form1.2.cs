@@ -482,10 +482,11 @@ namespace VALSALIO
             if (textBox.Text.Length == 6)
             {
                 // Text that is not a number gets the same message as a date out of range. The
-                // year must be above 15, the month at most 12, and the day at most 31. For
+                // year must be above 15, the month 1 to 12, and the day 1 to 31. For
                 // example, 240315 splits into 24, 03 and 15. These checks do not compare the day
                 // against the length of the month.
-                if (Int32.TryParse(textBox.Text, out int DateSet) && (DateSet / 10000 > 15) && ((DateSet % 10000) / 100 <= 12) && (DateSet % 100 <= 31))
+                if (Int32.TryParse(textBox.Text, out int DateSet) && (DateSet / 10000 > 15)
+                    && ((DateSet % 10000) / 100 >= 1) && ((DateSet % 10000) / 100 <= 12) && (DateSet % 100 >= 1) && (DateSet % 100 <= 31))
                 {
                     Bt_Cmd_Handle(textBox.Text, 36);
                 }
@@ -515,9 +516,9 @@ namespace VALSALIO
             if (textBox.Text.Length == 6)
             {
                 // Text that is not a number gets the same message as a time out of range. The
-                // hour must be below 24 and the minute below 60. The second is accepted up to
-                // and including 60. For example, 235960 passes.
-                if (Int32.TryParse(textBox.Text, out int TimeSet) && (TimeSet / 10000 < 24) && ((TimeSet % 10000) / 100 < 60) && (TimeSet % 100 <= 60))
+                // hour must be below 24, and the minute and the second below 60. For example,
+                // 235959 passes and 235960 does not.
+                if (Int32.TryParse(textBox.Text, out int TimeSet) && (TimeSet / 10000 < 24) && ((TimeSet % 10000) / 100 < 60) && (TimeSet % 100 < 60))
                 {
                     Bt_Cmd_Handle(textBox.Text, 37);
                 }

@@ -90,9 +90,9 @@ namespace VALSALIO.Tests
 
             Find<TextBox>("TbRTCTimeSet").Text = "240000";
             Assert.Equal(new[] { "Please enter the correct time." }, Answer("OK", () => Press("BtRTCTimeSet")));
-            Find<TextBox>("TbRTCTimeSet").Text = "235960";
+            Find<TextBox>("TbRTCTimeSet").Text = "235959";
             Press("BtRTCTimeSet");
-            AssertWrite(CMD.RTC_TIME_SET, 235960);
+            AssertWrite(CMD.RTC_TIME_SET, 235959);
         }
 
         [Fact]
@@ -100,7 +100,7 @@ namespace VALSALIO.Tests
         {
             Select("UserParamPage");
             foreach (var refused in new[] { new[] { "TbRTCDateSet_User", "150101", "BtRTCDateSet" }, new[] { "TbRTCDateSet_User", "240132", "BtRTCDateSet" },
-                new[] { "TbRTCTimeSet", "236000", "BtRTCTimeSet" }, new[] { "TbRTCTimeSet", "235961", "BtRTCTimeSet" },
+                new[] { "TbRTCTimeSet", "236000", "BtRTCTimeSet" }, new[] { "TbRTCTimeSet", "235960", "BtRTCTimeSet" },
                 new[] { "TbRTCDateSet_User", "24a315", "BtRTCDateSet" }, new[] { "TbRTCTimeSet", "12:300", "BtRTCTimeSet" } })
             {
                 Find<TextBox>(refused[0]).Text = refused[1];
