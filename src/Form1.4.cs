@@ -1008,31 +1008,31 @@ namespace VALSALIO
                             LabLDPParam.Text = Text2Show(Tempdata.conect[57], "      LD控温P值: ", real.ToString());
 
                             real = Tempdata.array[58] / (Math.Pow(10, 1));
-                            LabLDIParam.Text = Text2Show(Tempdata.conect[57], "      LD控温I值: ", real.ToString());
+                            LabLDIParam.Text = Text2Show(Tempdata.conect[58], "      LD控温I值: ", real.ToString());
 
                             real = Tempdata.array[59] / (Math.Pow(10, 1));
-                            LabLDDParam.Text = Text2Show(Tempdata.conect[57], "      LD控温D值: ", real.ToString());
+                            LabLDDParam.Text = Text2Show(Tempdata.conect[59], "      LD控温D值: ", real.ToString());
 
                             real = Tempdata.array[64] / (Math.Pow(10, 1));
-                            LabLDHighLimitParam.Text = Text2Show(Tempdata.conect[57], "   LD高输出限幅: ", real.ToString());
+                            LabLDHighLimitParam.Text = Text2Show(Tempdata.conect[64], "   LD高输出限幅: ", real.ToString());
 
                             real = Tempdata.array[63] / (Math.Pow(10, 1));
-                            LabLDLowLimitParam.Text = Text2Show(Tempdata.conect[57], "   LD低输出限幅: ", real.ToString());
+                            LabLDLowLimitParam.Text = Text2Show(Tempdata.conect[63], "   LD低输出限幅: ", real.ToString());
 
                             real = Tempdata.array[60] / (Math.Pow(10, 1));
-                            LabCavityPParam.Text = Text2Show(Tempdata.conect[57], "         光腔控温P值: ", real.ToString());
+                            LabCavityPParam.Text = Text2Show(Tempdata.conect[60], "         光腔控温P值: ", real.ToString());
 
                             real = Tempdata.array[61] / (Math.Pow(10, 1));
-                            LabCavityIParam.Text = Text2Show(Tempdata.conect[57], "         光腔控温I值: ", real.ToString());
+                            LabCavityIParam.Text = Text2Show(Tempdata.conect[61], "         光腔控温I值: ", real.ToString());
 
                             real = Tempdata.array[62] / (Math.Pow(10, 1));
-                            LabCavityDParam.Text = Text2Show(Tempdata.conect[57], "         光腔控温D值: ", real.ToString());
+                            LabCavityDParam.Text = Text2Show(Tempdata.conect[62], "         光腔控温D值: ", real.ToString());
 
                             real = Tempdata.array[66] / (Math.Pow(10, 1));
-                            LabCavityHighLimitParam.Text = Text2Show(Tempdata.conect[57], "      光腔高输出限幅: ", real.ToString());
+                            LabCavityHighLimitParam.Text = Text2Show(Tempdata.conect[66], "      光腔高输出限幅: ", real.ToString());
 
                             real = Tempdata.array[65] / (Math.Pow(10, 1));
-                            LabCavityLowLimitParam.Text = Text2Show(Tempdata.conect[57], "      光腔低输出限幅: ", real.ToString());
+                            LabCavityLowLimitParam.Text = Text2Show(Tempdata.conect[65], "      光腔低输出限幅: ", real.ToString());
 
                         }
                         break;
