@@ -666,9 +666,10 @@ namespace VALSALIO
                 // and the whole block is dropped.
                 buff_byte[i] = Convert.ToByte(cmd2[i], 16); //转字节数组
             }
-            // Over 11 steps, states 0 to 4 check the header on steps 0 to 4, and Byte_procces runs
-            // on step 5. State 6 then resets to 0, but the remaining steps 7 to 10 only reach
-            // state 4, so one block is decoded at most once.
+            // Over 11 steps, states 0 to 3 check the header on steps 0 to 3, state 4 checks the
+            // checksum byte against Cmd_crc on step 4, and Byte_procces runs on step 5. State 6
+            // then resets to 0, but the remaining steps 7 to 10 only reach state 4, so one block
+            // is decoded at most once.
             for (int j = 0; j < 11; j++)
             {
                 switch (flag)
@@ -701,7 +702,11 @@ namespace VALSALIO
                         }
                         flag = 0; continue;
                     case 4:
-                        flag = 5; continue;
+                        if (buff_byte[10] == Cmd_crc(cmd2))
+                        {
+                            flag = 5; continue;
+                        }
+                        flag = 0; continue;
 
                     case 5: Byte_procces(buff_byte); flag = 6; continue;
 
