@@ -120,7 +120,7 @@ namespace VALSALIO
             // Counts requests per register, capped at 5, so the value stays small however long
             // polling runs.
             if (Tempdata.conect[(Convert.ToByte(cmd2read[4], 16))] < 5)
-                Tempdata.conect[(Convert.ToByte(cmd2read[4], 16))] += 1;
+                System.Threading.Interlocked.Increment(ref Tempdata.conect[(Convert.ToByte(cmd2read[4], 16))]);
             // The data slots of a read request are sent as zeros. They must be cleared before the
             // CRC, because the CRC is taken over the whole frame.
             cmd2read[5] = cmd2read[6] = cmd2read[7] = cmd2read[8] = "0";

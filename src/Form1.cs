@@ -858,7 +858,7 @@ namespace VALSALIO
                 // This counter rises by one per tick and drops to 0 whenever a long enough block
                 // arrives. Its value is the number of ticks since the last reply. It starts at 100
                 // so that the form begins in the no-reply state.
-                Communicate_Fail_Cnt++;//2017-9-13
+                System.Threading.Interlocked.Increment(ref Communicate_Fail_Cnt);//2017-9-13
                 SpCom.Write(sendBytes, 0, sendBytes.Length);
 
 
