@@ -87,10 +87,10 @@ namespace VALSALIO
                 case "QDrivePage":
                     // The Q-drive page uses its own counter. Unlike the other pages, it stops
                     // polling when the list wraps.
-                    cmd2read[4] = Convert.ToString(Cmd.Serial_QDrivePage[Cmd.Serial_QDrievePage_cnt++], 16);
-                    if (Cmd.Serial_QDrievePage_cnt >= Cmd.Serial_QDrivePage.Length)
+                    cmd2read[4] = Convert.ToString(Cmd.Serial_QDrivePage[Cmd.Serial_QDrivePage_cnt++], 16);
+                    if (Cmd.Serial_QDrivePage_cnt >= Cmd.Serial_QDrivePage.Length)
                     {
-                        Cmd.Serial_QDrievePage_cnt = 0;
+                        Cmd.Serial_QDrivePage_cnt = 0;
                         // The Q-drive registers are read once per pass rather than continuously.
                         // The Q-drive buttons set timer2read.Enabled again to trigger a fresh
                         // pass.
@@ -99,10 +99,10 @@ namespace VALSALIO
                     break;
 
                 case "QDriveZRPage":
-                    cmd2read[4] = Convert.ToString(Cmd.Serial_QDrivePage_ZR[Cmd.Serial_QDrievePage_ZR_cnt++], 16);
-                    if (Cmd.Serial_QDrievePage_ZR_cnt >= Cmd.Serial_QDrivePage_ZR.Length)
+                    cmd2read[4] = Convert.ToString(Cmd.Serial_QDrivePage_ZR[Cmd.Serial_QDrivePage_ZR_cnt++], 16);
+                    if (Cmd.Serial_QDrivePage_ZR_cnt >= Cmd.Serial_QDrivePage_ZR.Length)
                     {
-                        Cmd.Serial_QDrievePage_ZR_cnt = 0;
+                        Cmd.Serial_QDrivePage_ZR_cnt = 0;
                     }
                     break;
                 case "FPGAPage":

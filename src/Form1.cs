@@ -607,7 +607,7 @@ namespace VALSALIO
         public void Byte_procces(byte[] encodeBytes)
         {
             int encodeData;
-            string hexname;
+            string serialPart;
             //SET值意味着从lsm 写至DM则是set值，反之亦然
 
             switch (encodeBytes[4])
@@ -617,25 +617,25 @@ namespace VALSALIO
                 case 0x0C:
                     // These three commands carry four text characters rather than a number. They
                     // fill the serial-number strings instead of the array.
-                    hexname = Process.AscllToString(encodeBytes[5])
-                       + Process.AscllToString(encodeBytes[6])
-                        + Process.AscllToString(encodeBytes[7])
-                         + Process.AscllToString(encodeBytes[8]);
-                    Tempdata.SerialNumber1 = Process.StringToPrintfString(hexname);
+                    serialPart = Process.AsciiToString(encodeBytes[5])
+                       + Process.AsciiToString(encodeBytes[6])
+                        + Process.AsciiToString(encodeBytes[7])
+                         + Process.AsciiToString(encodeBytes[8]);
+                    Tempdata.SerialNumber1 = Process.StringToPrintfString(serialPart);
                     break;
                 case 0x16:
-                    hexname = Process.AscllToString(encodeBytes[5])
-                     + Process.AscllToString(encodeBytes[6])
-                      + Process.AscllToString(encodeBytes[7])
-                       + Process.AscllToString(encodeBytes[8]);
-                    Tempdata.SerialNumber2 = Process.StringToPrintfString(hexname);
+                    serialPart = Process.AsciiToString(encodeBytes[5])
+                     + Process.AsciiToString(encodeBytes[6])
+                      + Process.AsciiToString(encodeBytes[7])
+                       + Process.AsciiToString(encodeBytes[8]);
+                    Tempdata.SerialNumber2 = Process.StringToPrintfString(serialPart);
                     break;
                 case 0x17:
-                    hexname = Process.AscllToString(encodeBytes[5])
-                     + Process.AscllToString(encodeBytes[6])
-                      + Process.AscllToString(encodeBytes[7])
-                       + Process.AscllToString(encodeBytes[8]);
-                    Tempdata.SerialNumber3 = Process.StringToPrintfString(hexname);
+                    serialPart = Process.AsciiToString(encodeBytes[5])
+                     + Process.AsciiToString(encodeBytes[6])
+                      + Process.AsciiToString(encodeBytes[7])
+                       + Process.AsciiToString(encodeBytes[8]);
+                    Tempdata.SerialNumber3 = Process.StringToPrintfString(serialPart);
                     break;
 
                 default:

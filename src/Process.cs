@@ -77,7 +77,7 @@ namespace VALSALIO
             {
                 if (a[n] <= 0x7F)
                 {
-                    hs += AscllToString(a[n]);
+                    hs += AsciiToString(a[n]);
                     n++;
                 }
                 else
@@ -95,7 +95,7 @@ namespace VALSALIO
                     }
                     else
                     {
-                        hs += AscllToString(a[n]);
+                        hs += AsciiToString(a[n]);
                         n++;
                     }
                 }
@@ -107,7 +107,7 @@ namespace VALSALIO
         /// <summary>
         /// ASCII转字符串
         /// </summary>
-        public static string AscllToString(int asciiCode)
+        public static string AsciiToString(int asciiCode)
         {
             if (asciiCode >= 0 && asciiCode < 256)
             {

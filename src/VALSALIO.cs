@@ -275,7 +275,7 @@ namespace VALSALIO
 
         public int[] Serial_QDrivePage = new int[] { CMD.CMD_Q_SOFTWARE_VERSION,CMD.CMD_Q_HARDWARE_VERSION,CMD.CMD_Q_MODE, CMD.CMD_Q_DRIVE_TEMP,CMD.CMD_FPS_WIDTH,
              CMD.CMD_FPS_LENTH, CMD.CMD_FPS_WINDOW, CMD.CMD_RF_POWER, CMD.CMD_ADVANCE_RF_POWER};
-        public int Serial_QDrievePage_cnt;
+        public int Serial_QDrivePage_cnt;
 
         /// <summary>
         /// This list refers to the CMD_Q_ZR_* constants declared further down. That is legal
@@ -283,7 +283,7 @@ namespace VALSALIO
         /// </summary>
         public int[] Serial_QDrivePage_ZR = new int[] { CMD.CMD_Q_ZR_SOFTWARE_VERSION, CMD.CMD_Q_ZR_DRIVE_TEMP, CMD.CMD_Q_ZR_FPS_LENTH,
              CMD.CMD_Q_ZR_FPS_WINDOW, CMD.CMD_Q_ZR_ADVANCE_RF_POWER};
-        public int Serial_QDrievePage_ZR_cnt;
+        public int Serial_QDrivePage_ZR_cnt;
 
         /// <summary>
         /// CMD_FPGA_PLUSE_LIMIT_30K to _100K are declared but not included in this list. Only the

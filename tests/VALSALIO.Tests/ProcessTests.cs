@@ -19,7 +19,7 @@ namespace VALSALIO.Tests
         [Fact]
         public void BadInputThrows()
         {
-            Assert.Throws<Exception>(() => Process.AscllToString(256));
+            Assert.Throws<Exception>(() => Process.AsciiToString(256));
             Assert.ThrowsAny<ArgumentException>(() => Process.HexStringToString(""));
             Assert.Throws<OverflowException>(() => Process.HexStringToString("1FF"));
             Assert.Throws<FormatException>(() => Process.HexToStringBytes("4G"));
