@@ -190,7 +190,7 @@ namespace VALSALIO
                                 // keeps its previous text, because this catch does not reset it.
                                 for (int Index = 6 - Tempdata.array[39].ToString().Length; Index > 0; Index--)
                                 {
-                                    s1 = s1.ToString().Insert(0, "0");
+                                    s1 = s1.Insert(0, "0");
                                 }
                                 s1 = s1.Insert(4, ":").Insert(2, ":");
                                 LabRTCTime.Text = Text2Show(Tempdata.conect[39], "         Time: ", s1);
@@ -429,7 +429,7 @@ namespace VALSALIO
                                 // 09:30:05.
                                 for (int Index = 6 - Tempdata.array[39].ToString().Length; Index > 0; Index--)
                                 {
-                                    s1 = s1.ToString().Insert(0, "0");
+                                    s1 = s1.Insert(0, "0");
                                 }
                                 s1 = s1.Insert(4, ":").Insert(2, ":");
                                 LabRTCTimeSet.Text = Text2Show(Tempdata.conect[39], "    Time: ", s1);
@@ -717,7 +717,7 @@ namespace VALSALIO
                                 // 09:30:05. On an exception the old label text is kept.
                                 for (int Index = 6 - Tempdata.array[39].ToString().Length; Index > 0; Index--)
                                 {
-                                    s1 = s1.ToString().Insert(0, "0");
+                                    s1 = s1.Insert(0, "0");
                                 }
                                 s1 = s1.Insert(4, ":").Insert(2, ":");
                                 LabRTCTime.Text = Text2Show(Tempdata.conect[39], "    时间: ", s1);
@@ -945,7 +945,7 @@ namespace VALSALIO
                                 // 93005 becomes 09:30:05.
                                 for (int Index = 6 - Tempdata.array[39].ToString().Length; Index > 0; Index--)
                                 {
-                                    s1 = s1.ToString().Insert(0, "0");
+                                    s1 = s1.Insert(0, "0");
                                 }
                                 s1 = s1.Insert(4, ":").Insert(2, ":");
                                 LabRTCTimeSet.Text = Text2Show(Tempdata.conect[39], "    时间: ", s1);

@@ -45,7 +45,7 @@ namespace VALSALIO
 					  if (TheControl.Controls != null) { Language_Set(TheControl); }
 					  // Every NumericUpDown loses its shown text on a language switch, so any
 					  // typed but unsent value is cleared.
-					  if (TheControl is NumericUpDown) { ((NumericUpDown)TheControl).Text = ""; }
+					  if (TheControl is NumericUpDown) { TheControl.Text = ""; }
 					  
 					  // These two labels are set on every loop pass rather than by text match, so
 					  // they follow the radio button whatever their current caption is.
@@ -68,31 +68,31 @@ namespace VALSALIO
 					  {
 					      if (RBLanguageEnglish.Checked == true) 
 					      {
-						     if(((GroupBox)TheControl).Text == "实时数据"){((GroupBox)TheControl).Text = "Real Time Data";	}
-						     if(((GroupBox)TheControl).Text == "设置"	  ){((GroupBox)TheControl).Text = "Setting";			}			
-						     if(((GroupBox)TheControl).Text == "报警设置"){((GroupBox)TheControl).Text = "Alarm Setting";		}
-						     if(((GroupBox)TheControl).Text == "温度设置"){((GroupBox)TheControl).Text = "Temperature Setting";	}
-						     if(((GroupBox)TheControl).Text == "报警次数"){((GroupBox)TheControl).Text = "Alarm Count";			}
-						     if(((GroupBox)TheControl).Text == "厂家参数"){((GroupBox)TheControl).Text = "Factory Parameter";	}
-						     if(((GroupBox)TheControl).Text == "用户参数"){((GroupBox)TheControl).Text = "User Parameter";		}
-						     if(((GroupBox)TheControl).Text == "主参数"){((GroupBox)TheControl).Text = "Main Parameter";		}
-						     if(((GroupBox)TheControl).Text == "控温参数"){((GroupBox)TheControl).Text = "Temperature Control Parameter";		}
-						     if(((GroupBox)TheControl).Text == "点击查询实时数据"){((GroupBox)TheControl).Text = "Querying Real-time Data";		}
-						     if(((GroupBox)TheControl).Text == "Q驱参数"){((GroupBox)TheControl).Text = "QDrive Parameter";		}
+						     if(TheControl.Text == "实时数据"){TheControl.Text = "Real Time Data";	}
+						     if(TheControl.Text == "设置"	  ){TheControl.Text = "Setting";			}			
+						     if(TheControl.Text == "报警设置"){TheControl.Text = "Alarm Setting";		}
+						     if(TheControl.Text == "温度设置"){TheControl.Text = "Temperature Setting";	}
+						     if(TheControl.Text == "报警次数"){TheControl.Text = "Alarm Count";			}
+						     if(TheControl.Text == "厂家参数"){TheControl.Text = "Factory Parameter";	}
+						     if(TheControl.Text == "用户参数"){TheControl.Text = "User Parameter";		}
+						     if(TheControl.Text == "主参数"){TheControl.Text = "Main Parameter";		}
+						     if(TheControl.Text == "控温参数"){TheControl.Text = "Temperature Control Parameter";		}
+						     if(TheControl.Text == "点击查询实时数据"){TheControl.Text = "Querying Real-time Data";		}
+						     if(TheControl.Text == "Q驱参数"){TheControl.Text = "QDrive Parameter";		}
 					      }
 					      else
 					      {
-						     if(((GroupBox)TheControl).Text == "Real Time Data"  			  ){((GroupBox)TheControl).Text = "实时数据";	}
-						     if(((GroupBox)TheControl).Text == "Setting"	 				  ){((GroupBox)TheControl).Text = "设置";			}			
-						     if(((GroupBox)TheControl).Text == "Alarm Setting"			  ){((GroupBox)TheControl).Text = "报警设置";		}
-						     if(((GroupBox)TheControl).Text == "Temperature Setting"	  ){((GroupBox)TheControl).Text = "温度设置";	}
-						     if(((GroupBox)TheControl).Text == "Alarm Count"		 	  ){((GroupBox)TheControl).Text = "报警次数";			}
-						     if(((GroupBox)TheControl).Text == "Factory Parameter"      ){((GroupBox)TheControl).Text = "厂家参数";	}
-						     if(((GroupBox)TheControl).Text == "User Parameter"		  ){((GroupBox)TheControl).Text = "用户参数";		}
-						     if(((GroupBox)TheControl).Text == "Main Parameter"		  ){((GroupBox)TheControl).Text = "主参数";		}
-						     if(((GroupBox)TheControl).Text == "Temperature Control Parameter"		  ){((GroupBox)TheControl).Text = "控温参数";		}
-						     if(((GroupBox)TheControl).Text == "Querying Real-time Data"  ){((GroupBox)TheControl).Text = "点击查询实时数据";		}
-						     if(((GroupBox)TheControl).Text == "QDrive Parameter"  ){((GroupBox)TheControl).Text = "Q驱参数";		}
+						     if(TheControl.Text == "Real Time Data"  			  ){TheControl.Text = "实时数据";	}
+						     if(TheControl.Text == "Setting"	 				  ){TheControl.Text = "设置";			}			
+						     if(TheControl.Text == "Alarm Setting"			  ){TheControl.Text = "报警设置";		}
+						     if(TheControl.Text == "Temperature Setting"	  ){TheControl.Text = "温度设置";	}
+						     if(TheControl.Text == "Alarm Count"		 	  ){TheControl.Text = "报警次数";			}
+						     if(TheControl.Text == "Factory Parameter"      ){TheControl.Text = "厂家参数";	}
+						     if(TheControl.Text == "User Parameter"		  ){TheControl.Text = "用户参数";		}
+						     if(TheControl.Text == "Main Parameter"		  ){TheControl.Text = "主参数";		}
+						     if(TheControl.Text == "Temperature Control Parameter"		  ){TheControl.Text = "控温参数";		}
+						     if(TheControl.Text == "Querying Real-time Data"  ){TheControl.Text = "点击查询实时数据";		}
+						     if(TheControl.Text == "QDrive Parameter"  ){TheControl.Text = "Q驱参数";		}
 					      }	
 					  }
 					  // Tab captions use their own wording, such as "Temperature Set" here against
@@ -101,27 +101,27 @@ namespace VALSALIO
 					  {
 					      if (RBLanguageEnglish.Checked == true) 
 					      {
-						     if(((TabPage)TheControl).Text == "实时状态"){((TabPage)TheControl).Text = "Real Time State";}
-						     if(((TabPage)TheControl).Text == "温度设置"	  ){((TabPage)TheControl).Text = "Temperature Set";			}			
-						     if(((TabPage)TheControl).Text == "报警记录"){((TabPage)TheControl).Text = "Alarm Record";}
-						     if(((TabPage)TheControl).Text == "厂家参数"){((TabPage)TheControl).Text = "Factory Parameter";	}
-						     if(((TabPage)TheControl).Text == "用户参数"){((TabPage)TheControl).Text = "User Parameter";		}
-						     if(((TabPage)TheControl).Text == "技术参数"){((TabPage)TheControl).Text = "technique Parameter";		}
-						     if(((TabPage)TheControl).Text == "历史数据"){((TabPage)TheControl).Text = "History Data";		}
-						     if(((TabPage)TheControl).Text == "MELTATEC Q驱参数"){((TabPage)TheControl).Text = "MELTATEC QDrive Parameter";		}
-						     if(((TabPage)TheControl).Text == "ZR Q驱参数"){((TabPage)TheControl).Text = "ZR QDrive Parameter";		}
+						     if(TheControl.Text == "实时状态"){TheControl.Text = "Real Time State";}
+						     if(TheControl.Text == "温度设置"	  ){TheControl.Text = "Temperature Set";			}			
+						     if(TheControl.Text == "报警记录"){TheControl.Text = "Alarm Record";}
+						     if(TheControl.Text == "厂家参数"){TheControl.Text = "Factory Parameter";	}
+						     if(TheControl.Text == "用户参数"){TheControl.Text = "User Parameter";		}
+						     if(TheControl.Text == "技术参数"){TheControl.Text = "technique Parameter";		}
+						     if(TheControl.Text == "历史数据"){TheControl.Text = "History Data";		}
+						     if(TheControl.Text == "MELTATEC Q驱参数"){TheControl.Text = "MELTATEC QDrive Parameter";		}
+						     if(TheControl.Text == "ZR Q驱参数"){TheControl.Text = "ZR QDrive Parameter";		}
 					      }
 					      else
 					      {
-						     if(((TabPage)TheControl).Text == "Real Time State" ){((TabPage)TheControl).Text = "实时状态";}
-						     if(((TabPage)TheControl).Text == "Temperature Set"	 ){((TabPage)TheControl).Text = "温度设置";			}			
-						     if(((TabPage)TheControl).Text == "Alarm Record"	 ){((TabPage)TheControl).Text = "报警记录";}
-						     if(((TabPage)TheControl).Text == "Factory Parameter"){((TabPage)TheControl).Text = "厂家参数";	}
-						     if(((TabPage)TheControl).Text == "User Parameter"	 ){((TabPage)TheControl).Text = "用户参数";		}
-						     if(((TabPage)TheControl).Text == "technique Parameter"	 ){((TabPage)TheControl).Text = "技术参数";		}
-						     if(((TabPage)TheControl).Text == "History Data"	 ){((TabPage)TheControl).Text = "历史数据";		}
-						     if(((TabPage)TheControl).Text == "MELTATEC QDrive Parameter"	 ){((TabPage)TheControl).Text = "MELTATEC Q驱参数";		}
-						     if(((TabPage)TheControl).Text == "ZR QDrive Parameter"	 ){((TabPage)TheControl).Text = "ZR Q驱参数";		}
+						     if(TheControl.Text == "Real Time State" ){TheControl.Text = "实时状态";}
+						     if(TheControl.Text == "Temperature Set"	 ){TheControl.Text = "温度设置";			}			
+						     if(TheControl.Text == "Alarm Record"	 ){TheControl.Text = "报警记录";}
+						     if(TheControl.Text == "Factory Parameter"){TheControl.Text = "厂家参数";	}
+						     if(TheControl.Text == "User Parameter"	 ){TheControl.Text = "用户参数";		}
+						     if(TheControl.Text == "technique Parameter"	 ){TheControl.Text = "技术参数";		}
+						     if(TheControl.Text == "History Data"	 ){TheControl.Text = "历史数据";		}
+						     if(TheControl.Text == "MELTATEC QDrive Parameter"	 ){TheControl.Text = "MELTATEC Q驱参数";		}
+						     if(TheControl.Text == "ZR QDrive Parameter"	 ){TheControl.Text = "ZR Q驱参数";		}
 					      }	
 					  }
 					  
@@ -129,37 +129,37 @@ namespace VALSALIO
 					  {
 					      if (RBLanguageEnglish.Checked == true) 
 					      {
-						     if(((Button)TheControl).Text == "登录"){((Button)TheControl).Text = "Login";}
-						     if(((Button)TheControl).Text == "重置"){((Button)TheControl).Text = "Reset";}
-						     if(((Button)TheControl).Text == "还原"){((Button)TheControl).Text = "Restore";}
-						     if(((Button)TheControl).Text == "保存"){((Button)TheControl).Text = "Save";}
-						     if(((Button)TheControl).Text == "清除记录"){((Button)TheControl).Text = "Clear";}
-						     if(((Button)TheControl).Text == "设置"){((Button)TheControl).Text = "Apply";}
-						     if(((Button)TheControl).Text == "切换"){((Button)TheControl).Text = "Switch";}
-						     if(((Button)TheControl).Text == "加密"){((Button)TheControl).Text = "Encrypt";}
-						     if(((Button)TheControl).Text == "查询"){((Button)TheControl).Text = "Inquire";}
-						     if(((Button)TheControl).Text == "增大"){((Button)TheControl).Text = "Increase";}
-						     if(((Button)TheControl).Text == "减小"){((Button)TheControl).Text = "Decrease";}
-						     if(((Button)TheControl).Text == "大档"){((Button)TheControl).Text = "Big";}
-						     if(((Button)TheControl).Text == "小档"){((Button)TheControl).Text = "Small";}
-						     if(((Button)TheControl).Text == "保存参数"){((Button)TheControl).Text = "Save Parameter";}
+						     if(TheControl.Text == "登录"){TheControl.Text = "Login";}
+						     if(TheControl.Text == "重置"){TheControl.Text = "Reset";}
+						     if(TheControl.Text == "还原"){TheControl.Text = "Restore";}
+						     if(TheControl.Text == "保存"){TheControl.Text = "Save";}
+						     if(TheControl.Text == "清除记录"){TheControl.Text = "Clear";}
+						     if(TheControl.Text == "设置"){TheControl.Text = "Apply";}
+						     if(TheControl.Text == "切换"){TheControl.Text = "Switch";}
+						     if(TheControl.Text == "加密"){TheControl.Text = "Encrypt";}
+						     if(TheControl.Text == "查询"){TheControl.Text = "Inquire";}
+						     if(TheControl.Text == "增大"){TheControl.Text = "Increase";}
+						     if(TheControl.Text == "减小"){TheControl.Text = "Decrease";}
+						     if(TheControl.Text == "大档"){TheControl.Text = "Big";}
+						     if(TheControl.Text == "小档"){TheControl.Text = "Small";}
+						     if(TheControl.Text == "保存参数"){TheControl.Text = "Save Parameter";}
 					      }
 					      else
 					      {
-						     if(((Button)TheControl).Text == "Login"			 ){((Button)TheControl).Text = "登录";}
-						     if(((Button)TheControl).Text == "Reset"			 ){((Button)TheControl).Text = "重置";}
-						     if(((Button)TheControl).Text == "Restore"		 ){((Button)TheControl).Text = "还原";}
-						     if(((Button)TheControl).Text == "Save"			 ){((Button)TheControl).Text = "保存";}
-						     if(((Button)TheControl).Text == "Clear"			 ){((Button)TheControl).Text = "清除记录";}
-						     if(((Button)TheControl).Text == "Apply"			 ){((Button)TheControl).Text = "设置";}
-						     if(((Button)TheControl).Text == "Switch"		 ){((Button)TheControl).Text = "切换";}
-						     if(((Button)TheControl).Text == "Encrypt"		 ){((Button)TheControl).Text = "加密";}
-						     if(((Button)TheControl).Text == "Inquire"		 ){((Button)TheControl).Text = "查询";}
-						     if(((Button)TheControl).Text == "Increase"		 ){((Button)TheControl).Text = "增大";}
-						     if(((Button)TheControl).Text == "Decrease"		 ){((Button)TheControl).Text = "减小";}
-						     if(((Button)TheControl).Text == "Big"			 ){((Button)TheControl).Text = "大档";}
-						     if(((Button)TheControl).Text == "Small"			 ){((Button)TheControl).Text = "小档";}
-						     if(((Button)TheControl).Text == "Save Parameter"){((Button)TheControl).Text = "保存参数";}
+						     if(TheControl.Text == "Login"			 ){TheControl.Text = "登录";}
+						     if(TheControl.Text == "Reset"			 ){TheControl.Text = "重置";}
+						     if(TheControl.Text == "Restore"		 ){TheControl.Text = "还原";}
+						     if(TheControl.Text == "Save"			 ){TheControl.Text = "保存";}
+						     if(TheControl.Text == "Clear"			 ){TheControl.Text = "清除记录";}
+						     if(TheControl.Text == "Apply"			 ){TheControl.Text = "设置";}
+						     if(TheControl.Text == "Switch"		 ){TheControl.Text = "切换";}
+						     if(TheControl.Text == "Encrypt"		 ){TheControl.Text = "加密";}
+						     if(TheControl.Text == "Inquire"		 ){TheControl.Text = "查询";}
+						     if(TheControl.Text == "Increase"		 ){TheControl.Text = "增大";}
+						     if(TheControl.Text == "Decrease"		 ){TheControl.Text = "减小";}
+						     if(TheControl.Text == "Big"			 ){TheControl.Text = "大档";}
+						     if(TheControl.Text == "Small"			 ){TheControl.Text = "小档";}
+						     if(TheControl.Text == "Save Parameter"){TheControl.Text = "保存参数";}
 					      }	
 					  }
             }

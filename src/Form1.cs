@@ -643,13 +643,13 @@ namespace VALSALIO
                     // becomes 10000. The value is stored under the command byte, so each command
                     // byte has its own slot in Tempdata.array.
                     encodeData = System.BitConverter.ToInt32(encodeBytes, 5);//共31个
-                    Tempdata.array[(int)encodeBytes[4]] = encodeData;
+                    Tempdata.array[encodeBytes[4]] = encodeData;
                     break;
             }
 
             // This is cleared for every accepted frame, serial-number frames included. It marks
             // that command's value as freshly received.
-            Tempdata.conect[(int)encodeBytes[4]] = 0;
+            Tempdata.conect[encodeBytes[4]] = 0;
         }
 
         //数据处理
