@@ -248,7 +248,7 @@ namespace VALSALIO
                             }
 
                             LabFrequency.Text = Text2Show(Tempdata.conect[1], "Frequency: ", Tempdata.array[1].ToString(), "KHz");
-                            LabDuty.Text = LabDuty.Text = Text2Show(Tempdata.conect[2], "  Duty: ", Tempdata.array[2].ToString(), "%");
+                            LabDuty.Text = Text2Show(Tempdata.conect[2], "  Duty: ", Tempdata.array[2].ToString(), "%");
 
                             // The upper bound of the current input follows slot 7 in tenths of an
                             // amp, so 250 allows 25.0 A. This matches the maximum current shown on
@@ -514,13 +514,11 @@ namespace VALSALIO
                             real = Tempdata.array[103] / 10D;
                             LabQDriveTemp.Text = Text2Show(Tempdata.conect[103], "QDrive Temperature: ", real.ToString(), " ℃");
 
-                            real = Tempdata.array[100];
                             // QDrive versions use four decimal digits with the last one dropped.
                             // For example, 1234 shows as 1.2.3.
                             LabQSoftwareVersion.Text = Text2Show(Tempdata.conect[100], "   Software Version: ", (Tempdata.array[100] / 1000).ToString()
                                 + "." + (Tempdata.array[100] % 1000 / 100).ToString() + "." + (Tempdata.array[100] % 100 / 10).ToString());
 
-                            real = Tempdata.array[101];
                             // Same packing as the software version: 1234 shows as 1.2.3.
                             LabQHardwareVersion.Text = Text2Show(Tempdata.conect[101], "   Hardware Version: ", (Tempdata.array[101] / 1000).ToString()
                                 + "." + (Tempdata.array[101] % 1000 / 100).ToString() + "." + (Tempdata.array[101] % 100 / 10).ToString());
@@ -1069,13 +1067,11 @@ namespace VALSALIO
                             real = Tempdata.array[103] / (Math.Pow(10, 1));
                             LabQDriveTemp.Text = Text2Show(Tempdata.conect[103], "Q驱温度: ", real.ToString(), " ℃");
 
-                            real = Tempdata.array[100];
                             // Four-digit packing, with the last digit not shown: 1234 shows as
                             // 1.2.3.
                             LabQSoftwareVersion.Text = Text2Show(Tempdata.conect[100], "软件版本: ", (Tempdata.array[100] / 1000).ToString()
                                 + "." + (Tempdata.array[100] % 1000 / 100).ToString() + "." + (Tempdata.array[100] % 100 / 10).ToString());
 
-                            real = Tempdata.array[101];
                             // 1234 shows as 1.2.3.
                             LabQHardwareVersion.Text = Text2Show(Tempdata.conect[101], "硬件版本: ", (Tempdata.array[101] / 1000).ToString()
                                 + "." + (Tempdata.array[101] % 1000 / 100).ToString() + "." + (Tempdata.array[101] % 100 / 10).ToString());

@@ -249,29 +249,23 @@ namespace VALSALIO
         
         string Text1Show(int conectfail, string str2Write1, double str2Write2)
         {
-            string str="\0";
             // Dashes replace the value when the passed fail code is 5 or the shared failure
             // counter has passed 60, so a stale reading is never shown as live.
-            if(conectfail==5 ||Communicate_Fail_Cnt>60){str=str2Write1+"- - -";}
-            else{str = str2Write1 + ((str2Write2-str2Write2/1.6*0.6)).ToString("f1");}
-            return str;
+            if(conectfail==5 ||Communicate_Fail_Cnt>60){return str2Write1+"- - -";}
+            else{return str2Write1 + ((str2Write2-str2Write2/1.6*0.6)).ToString("f1");}
         }
         string Text2Show(int conectfail, string str2Write1, string str2Write2)
         {
-            string str="\0";
             // Same dash rule as Text1Show; the value string is appended unchanged.
-            if(conectfail==5 ||Communicate_Fail_Cnt>60){str=str2Write1+"- - -";}
-            else{str = str2Write1 + str2Write2;}
-            return str;
+            if(conectfail==5 ||Communicate_Fail_Cnt>60){return str2Write1+"- - -";}
+            else{return str2Write1 + str2Write2;}
         }
         string Text2Show(int conectfail, string str2Write1, string str2Write2, string str2Write3)
         {
-            string str="\0";
             // Same dash rule; when the link is up the value and its trailing unit text are joined
             // after the prefix.
-            if(conectfail==5 ||Communicate_Fail_Cnt>60){str=str2Write1+"- - -";}
-            else{str = str2Write1 + str2Write2 + str2Write3;}
-            return str;
+            if(conectfail==5 ||Communicate_Fail_Cnt>60){return str2Write1+"- - -";}
+            else{return str2Write1 + str2Write2 + str2Write3;}
         }
     }
 }

@@ -38,13 +38,11 @@ namespace VALSALIO
         {
             byte[] myBytes = Encoding.Default.GetBytes(hexString);
             hexString = string.Empty;
-            string str; 
             foreach (byte t in myBytes)
             {
                 // Each byte becomes two uppercase digits plus a trailing space, so the result
                 // always ends with a space, e.g. "AB" gives "41 42 ".
-                str = String.Format("{0:X2}", t);
-                hexString += Convert.ToString(str);
+                hexString += String.Format("{0:X2}", t);
                 hexString += " " ;
             }
             return hexString;
@@ -60,7 +58,6 @@ namespace VALSALIO
             // parsed back here.
             string[] chars = hs.Trim().Split(' ');
             byte[] bb = new byte[chars.Length];
-            int[] a = new int[chars.Length];
             int nn = 0;
 
             hs = string.Empty;
@@ -68,16 +65,15 @@ namespace VALSALIO
             {
                 // Each token must be a hex number no larger than FF; an extra space or an empty
                 // input gives an empty token and makes this conversion throw.
-                a[nn] = Convert.ToInt32(s, 16);
-                bb[nn] = Convert.ToByte(a[nn]);
+                bb[nn] = Convert.ToByte(s, 16);
                 nn++;
             }
 
             for (int n = 0; n < chars.Length; )
             {
-                if (a[n] <= 0x7F)
+                if (bb[n] <= 0x7F)
                 {
-                    hs += AsciiToString(a[n]);
+                    hs += AsciiToString(bb[n]);
                     n++;
                 }
                 else
@@ -95,7 +91,7 @@ namespace VALSALIO
                     }
                     else
                     {
-                        hs += AsciiToString(a[n]);
+                        hs += AsciiToString(bb[n]);
                         n++;
                     }
                 }
@@ -113,8 +109,7 @@ namespace VALSALIO
             {
                 ASCIIEncoding asciiEncoding = new ASCIIEncoding();
                 byte[] byteArray = new byte[] { (byte)asciiCode };
-                string strCharacter = asciiEncoding.GetString(byteArray);
-                return (strCharacter);
+                return asciiEncoding.GetString(byteArray);
             }
             else
             {
