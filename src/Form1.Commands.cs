@@ -19,7 +19,7 @@ namespace VALSALIO
 
 
             // Slot 3 holds the request type; every frame built here is a read, so it is always 1.
-            cmd2read[3] = Convert.ToString(1, 16);
+            cmd2read[3] = Convert.ToString(READ, 16);
             string name = tabControl.TabPages[tabControl.SelectedIndex].Name;
             switch (name)
             {
@@ -119,7 +119,7 @@ namespace VALSALIO
             }
             // Counts requests per register, capped at 5, so the value stays small however long
             // polling runs.
-            if (Tempdata.conect[(Convert.ToByte(cmd2read[4], 16))] < 5)
+            if (Tempdata.conect[(Convert.ToByte(cmd2read[4], 16))] < CONECTFAIL)
                 System.Threading.Interlocked.Increment(ref Tempdata.conect[(Convert.ToByte(cmd2read[4], 16))]);
             // The data slots of a read request are sent as zeros. They must be cleared before the
             // CRC, because the CRC is taken over the whole frame.
@@ -229,19 +229,19 @@ namespace VALSALIO
         /// </summary>
         private void BtSetFreq_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDFrequency.Text, 1);
+            Bt_Cmd_Handle(NumUDFrequency.Text, CMD.FREQENCY);
             NumUDFrequency.Text = "";
         }
 
         private void BtSetDuty_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDDuty.Text, 2);
+            Bt_Cmd_Handle(NumUDDuty.Text, CMD.DUTY);
             NumUDDuty.Text = "";
         }
 
         private void BtSetCurrent_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDCurrentSet.Text, 16);
+            Bt_Cmd_Handle(NumUDCurrentSet.Text, CMD.PUMP_CURRENT_SET);
             NumUDCurrentSet.Text = "";
         }
 
@@ -249,25 +249,25 @@ namespace VALSALIO
         {
             // Toggles on the last value read from the device. If that value is neither 0 nor 1,
             // nothing is sent.
-            if (Tempdata.array[4] == 0)
+            if (Tempdata.array[CMD.Q_SWITCH] == 0)
             {
-                Bt_Cmd_Handle("1", 4);
+                Bt_Cmd_Handle("1", CMD.Q_SWITCH);
             }
-            else if (Tempdata.array[4] == 1)
+            else if (Tempdata.array[CMD.Q_SWITCH] == 1)
             {
-                Bt_Cmd_Handle("0", 4);
+                Bt_Cmd_Handle("0", CMD.Q_SWITCH);
             }
         }
 
         private void BtLDSwitch_Click(object sender, EventArgs e)
         {
-            if (Tempdata.array[6] == 0)
+            if (Tempdata.array[CMD.LD_SWITCH] == 0)
             {
-                Bt_Cmd_Handle("1", 6);
+                Bt_Cmd_Handle("1", CMD.LD_SWITCH);
             }
-            else if (Tempdata.array[6] == 1)
+            else if (Tempdata.array[CMD.LD_SWITCH] == 1)
             {
-                Bt_Cmd_Handle("0", 6);
+                Bt_Cmd_Handle("0", CMD.LD_SWITCH);
             }
         }
 
@@ -278,35 +278,35 @@ namespace VALSALIO
             {
                 // The state read from the device chooses the direction: 0 asks to switch to mode
                 // 1, and 1 asks to switch to 0.
-                if (Tempdata.array[5] == 0)
+                if (Tempdata.array[CMD.MODE] == 0)
                 {
                     if (MessageBox.Show("Switch to Internal Control Mode?", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                     { 
-                        Bt_Cmd_Handle("1", 5);
+                        Bt_Cmd_Handle("1", CMD.MODE);
                     }
                 }
-                else if (Tempdata.array[5] == 1)
+                else if (Tempdata.array[CMD.MODE] == 1)
                 {
                     if (MessageBox.Show("Switch to External Control Mode?", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                     {
-                        Bt_Cmd_Handle("0", 5);
+                        Bt_Cmd_Handle("0", CMD.MODE);
                     }
                 }
             }
             else
             {
-                if (Tempdata.array[5] == 0)
+                if (Tempdata.array[CMD.MODE] == 0)
                 {
                     if (MessageBox.Show("切换成内控模式?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                     {
-                        Bt_Cmd_Handle("1", 5);
+                        Bt_Cmd_Handle("1", CMD.MODE);
                     }
                 }
-                else if (Tempdata.array[5] == 1)
+                else if (Tempdata.array[CMD.MODE] == 1)
                 {
                     if (MessageBox.Show("切换成外控模式?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                     {
-                        Bt_Cmd_Handle("0", 5);
+                        Bt_Cmd_Handle("0", CMD.MODE);
                     }
                 }
             }
@@ -326,20 +326,20 @@ namespace VALSALIO
                     {
                         if (MessageBox.Show("Set Fan speed too low may cause machine overheating,leading to alarm，continue? ", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                         {
-                            Bt_Cmd_Handle(NumUDFanMaxSpeed.Text, 54);
+                            Bt_Cmd_Handle(NumUDFanMaxSpeed.Text, CMD.FAN_MAX_SPEED);
                         }
                     }
                     else
                     {
                         if (MessageBox.Show("风扇转速过低可能造成机器过热，导致报警，是否继续？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                         {
-                            Bt_Cmd_Handle(NumUDFanMaxSpeed.Text, 54);
+                            Bt_Cmd_Handle(NumUDFanMaxSpeed.Text, CMD.FAN_MAX_SPEED);
                         }
                     }
                 }
                 else
                 {
-                    Bt_Cmd_Handle(NumUDFanMaxSpeed.Text, 54);
+                    Bt_Cmd_Handle(NumUDFanMaxSpeed.Text, CMD.FAN_MAX_SPEED);
                 }
             }
             // The box is cleared whether or not anything was sent, including after the
@@ -349,7 +349,7 @@ namespace VALSALIO
 
         private void BtSetInitTime_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDInitTimeSet.Text, 81);
+            Bt_Cmd_Handle(NumUDInitTimeSet.Text, CMD.INIT_TIME);
             NumUDInitTimeSet.Text = "";
 
         }
@@ -357,72 +357,72 @@ namespace VALSALIO
         private void BtReset_Click(object sender, EventArgs e)
         {
             // The reset command carries no value, so a placeholder 0 is sent.
-            Bt_Cmd_Handle("0", 13);
+            Bt_Cmd_Handle("0", CMD.ERROR);
         }
 
         private void BtLD1HAlarmSet_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDLD1HAlarmSet.Text, 19);
+            Bt_Cmd_Handle(NumUDLD1HAlarmSet.Text, CMD.LD1_H_ALARM);
             NumUDLD1HAlarmSet.Text = "";
         }
 
         private void BtLD1LAlarmSet_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDLD1LAlarmSet.Text, 77);
+            Bt_Cmd_Handle(NumUDLD1LAlarmSet.Text, CMD.LD1_L_ALARM);
             NumUDLD1LAlarmSet.Text = "";
         }
 
         private void BtCavityHAlarmSet_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDCavityHAlarmSet.Text, 25);
+            Bt_Cmd_Handle(NumUDCavityHAlarmSet.Text, CMD.CAVITY_H_ALARM);
             NumUDCavityHAlarmSet.Text = "";
         }
 
         private void BtCavityLAlarmSet_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDCavityLAlarmSet.Text, 80);
+            Bt_Cmd_Handle(NumUDCavityLAlarmSet.Text, CMD.CAVITY_L_ALARM);
             NumUDCavityLAlarmSet.Text = "";
         }
 
         private void BtMachHAlarmSet_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDMachHAlarmSet.Text, 21);
+            Bt_Cmd_Handle(NumUDMachHAlarmSet.Text, CMD.MACH_H_ALARM);
             NumUDMachHAlarmSet.Text = "";
         }
 
         private void BtMachLAlarmSet_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDMachLAlarmSet.Text, 79);
+            Bt_Cmd_Handle(NumUDMachLAlarmSet.Text, CMD.MACH_L_ALARM);
             NumUDMachLAlarmSet.Text = "";
         }
 
         private void BtLD1Set_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDLD1Set.Text, 10);
+            Bt_Cmd_Handle(NumUDLD1Set.Text, CMD.SET_LD1);
             NumUDLD1Set.Text = "";
         }
 
         private void BtCAVITYSet_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDCAVITYSet.Text, 30);
+            Bt_Cmd_Handle(NumUDCAVITYSet.Text, CMD.SET_CAVITY);
             NumUDCAVITYSet.Text = "";
         }
 
         private void BtSHGSet_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDSHGSet.Text, 26);
+            Bt_Cmd_Handle(NumUDSHGSet.Text, CMD.SET_SHG);
             NumUDSHGSet.Text = "";
         }
 
         private void BtTHGSet_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDTHGSet.Text, 27);
+            Bt_Cmd_Handle(NumUDTHGSet.Text, CMD.SET_THG);
             NumUDTHGSet.Text = "";
         }
 
         private void BtMaxCurrentSet_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDMaxCurrentSet.Text, 7);
+            Bt_Cmd_Handle(NumUDMaxCurrentSet.Text, CMD.CURRENT_MAX_SET);
             NumUDMaxCurrentSet.Text = "";
         }
 
@@ -432,7 +432,7 @@ namespace VALSALIO
             {
                 // Serial-number parts use a separate frame builder, Bt_SN_Cmd_Handle, not the
                 // numeric one. An empty box sends nothing and leaves the box unchanged.
-                Bt_SN_Cmd_Handle(TbSN1.Text, 12);
+                Bt_SN_Cmd_Handle(TbSN1.Text, CMD.SN1);
                 TbSN1.Text = "";
             }
         }
@@ -441,7 +441,7 @@ namespace VALSALIO
         {
             if (TbSN2.Text.Length > 0)
             {
-                Bt_SN_Cmd_Handle(TbSN2.Text, 22);
+                Bt_SN_Cmd_Handle(TbSN2.Text, CMD.SN2);
                 TbSN2.Text = "";
             }
         }
@@ -450,26 +450,26 @@ namespace VALSALIO
         {
             if (TbSN3.Text.Length > 0)
             {
-                Bt_SN_Cmd_Handle(TbSN3.Text, 23);
+                Bt_SN_Cmd_Handle(TbSN3.Text, CMD.SN3);
                 TbSN3.Text = "";
             }
         }
 
         private void BtTimeCnt_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDTimeCnt.Text, 14);
+            Bt_Cmd_Handle(NumUDTimeCnt.Text, CMD.TIME_CNT);
             NumUDTimeCnt.Text = "";
         }
 
         private void BtAirPumpFreq_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDAirPumpFreq.Text, 31);
+            Bt_Cmd_Handle(NumUDAirPumpFreq.Text, CMD.AIRPUMP_FREQ);
             NumUDAirPumpFreq.Text = "";
         }
 
         private void BtAirPumpDuty_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDAirPumpDuty.Text, 32);
+            Bt_Cmd_Handle(NumUDAirPumpDuty.Text, CMD.AIRPUMP_DUTY);
             NumUDAirPumpDuty.Text = "";
         }
 
@@ -488,7 +488,7 @@ namespace VALSALIO
                 if (Int32.TryParse(textBox.Text, out int DateSet) && (DateSet / 10000 > 15)
                     && ((DateSet % 10000) / 100 >= 1) && ((DateSet % 10000) / 100 <= 12) && (DateSet % 100 >= 1) && (DateSet % 100 <= 31))
                 {
-                    Bt_Cmd_Handle(textBox.Text, 36);
+                    Bt_Cmd_Handle(textBox.Text, CMD.RTC_DATE_SET);
                 }
                 else
                 {
@@ -520,7 +520,7 @@ namespace VALSALIO
                 // 235959 passes and 235960 does not.
                 if (Int32.TryParse(textBox.Text, out int TimeSet) && (TimeSet / 10000 < 24) && ((TimeSet % 10000) / 100 < 60) && (TimeSet % 100 < 60))
                 {
-                    Bt_Cmd_Handle(textBox.Text, 37);
+                    Bt_Cmd_Handle(textBox.Text, CMD.RTC_TIME_SET);
                 }
                 else
                 {
@@ -676,13 +676,13 @@ namespace VALSALIO
 
         private void BtFanState_Click(object sender, EventArgs e)
         {
-            if (Tempdata.array[51] == 0)
+            if (Tempdata.array[CMD.FAN_STATE] == 0)
             {
-                Bt_Cmd_Handle("1", 51);
+                Bt_Cmd_Handle("1", CMD.FAN_STATE);
             }
-            else if (Tempdata.array[51] == 1)
+            else if (Tempdata.array[CMD.FAN_STATE] == 1)
             {
-                Bt_Cmd_Handle("0", 51);
+                Bt_Cmd_Handle("0", CMD.FAN_STATE);
             }
         }
 
@@ -695,7 +695,7 @@ namespace VALSALIO
             {
                 if (MessageBox.Show("Restore factory Settings?", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
-                    Bt_Cmd_Handle("0", 49);
+                    Bt_Cmd_Handle("0", CMD.INIT_FACTORY_SET);
 
                 }
             }
@@ -703,7 +703,7 @@ namespace VALSALIO
             {
                 if (MessageBox.Show("是否还原出厂设置？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
-                    Bt_Cmd_Handle("0", 49);
+                    Bt_Cmd_Handle("0", CMD.INIT_FACTORY_SET);
                 }
             }
         }
@@ -714,7 +714,7 @@ namespace VALSALIO
             {
                 if (MessageBox.Show("Save factory Settings?", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
-                    Bt_Cmd_Handle("0", 50);
+                    Bt_Cmd_Handle("0", CMD.SAVE_FACTORY_SET);
 
                 }
             }
@@ -722,7 +722,7 @@ namespace VALSALIO
             {
                 if (MessageBox.Show("是否保存出厂设置？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
-                    Bt_Cmd_Handle("0", 50);
+                    Bt_Cmd_Handle("0", CMD.SAVE_FACTORY_SET);
                 }
             }
         }
@@ -733,14 +733,14 @@ namespace VALSALIO
             {
                 if (MessageBox.Show("Clear the alarm record?", "Hint", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
-                    Bt_Cmd_Handle("0", 71);
+                    Bt_Cmd_Handle("0", CMD.ERASE_ERR_RECORD);
                 }
             }
             else
             {
                 if (MessageBox.Show("是否清除报警记录？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
-                    Bt_Cmd_Handle("0", 71);
+                    Bt_Cmd_Handle("0", CMD.ERASE_ERR_RECORD);
                 }
             }
         }
@@ -751,82 +751,82 @@ namespace VALSALIO
         /// </summary>
         private void BtLDPParam_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDLDPParam.Text, 57);
+            Bt_Cmd_Handle(NumUDLDPParam.Text, CMD.LD_P_SET);
         }
 
         private void BtLDIParam_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDLDIParam.Text, 58);
+            Bt_Cmd_Handle(NumUDLDIParam.Text, CMD.LD_I_SET);
         }
 
         private void BtLDDParam_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDLDDParam.Text, 59);
+            Bt_Cmd_Handle(NumUDLDDParam.Text, CMD.LD_D_SET);
         }
 
         private void BtLDHighLimitParam_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDLDHighLimitParam.Text, 64);
+            Bt_Cmd_Handle(NumUDLDHighLimitParam.Text, CMD.LD_OUTLIMITHIGT_SET);
         }
 
         private void BtLDLowLimitParam_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDLDLowLimitParam.Text, 63);
+            Bt_Cmd_Handle(NumUDLDLowLimitParam.Text, CMD.LD_OUTLIMITLOW_SET);
         }
 
         private void BtCavityPParam_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDCavityPParam.Text, 60);
+            Bt_Cmd_Handle(NumUDCavityPParam.Text, CMD.CAVITY_P_SET);
         }
 
         private void BtCavityIParam_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDCavityIParam.Text, 61);
+            Bt_Cmd_Handle(NumUDCavityIParam.Text, CMD.CAVITY_I_SET);
         }
 
         private void BtCavityDParam_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDCavityDParam.Text, 62);
+            Bt_Cmd_Handle(NumUDCavityDParam.Text, CMD.CAVITY_D_SET);
         }
 
         private void BtCavityHighLimitParam_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDCavityHighLimitParam.Text, 66);
+            Bt_Cmd_Handle(NumUDCavityHighLimitParam.Text, CMD.CAVITY_OUTLIMITHIGT_SET);
         }
 
         private void BtCavityLowLimitParam_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDCavityLowLimitParam.Text, 65);
+            Bt_Cmd_Handle(NumUDCavityLowLimitParam.Text, CMD.CAVITY_OUTLIMITLOW_SET);
         }
 
         private void BtCurrentGain_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDCurrentGain.Text, 56);
+            Bt_Cmd_Handle(NumUDCurrentGain.Text, CMD.GAIN_SET);
         }
 
         private void BtAddStep_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDAddStep.Text, 98);
+            Bt_Cmd_Handle(NumUDAddStep.Text, CMD.CMD_ADD_POSITION);
         }
 
         private void BtReduceStep_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDReduceStep.Text, 99);
+            Bt_Cmd_Handle(NumUDReduceStep.Text, CMD.CMD_REDUCE_POSITION);
         }
 
         private void BtSetStep_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDSetNumUDSetPostion.Text, 97);
+            Bt_Cmd_Handle(NumUDSetNumUDSetPostion.Text, CMD.CMD_SET_POSITION);
 
         }
         private void BtSetPoint_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDSetPoint.Text, 96);
+            Bt_Cmd_Handle(NumUDSetPoint.Text, CMD.CMD_SET_POINT);
         }
 
         private void BtSetMaxPoint_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDSetMaxPoint.Text, 110);
+            Bt_Cmd_Handle(NumUDSetMaxPoint.Text, CMD.CMD_SET_MAX_POINT);
         }
         /// <summary>
         /// This writes the same registers, 26 and 27, as BtSHGSet and BtTHGSet, but from different
@@ -834,15 +834,15 @@ namespace VALSALIO
         /// </summary>
         private void BtSetPointSHG_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDSHG.Text, 26);
+            Bt_Cmd_Handle(NumUDSHG.Text, CMD.SET_SHG);
         }
         private void BtSetPointTHG_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDTHG.Text, 27);
+            Bt_Cmd_Handle(NumUDTHG.Text, CMD.SET_THG);
         }
         private void BtSetCrystleTime_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDCrystleTime.Text, 95);
+            Bt_Cmd_Handle(NumUDCrystleTime.Text, CMD.CMD_SET_POSITION_TIME);
         }
         /// <summary>
         /// After the toggle, polling is re-enabled because the Q-drive page stops its timer after
@@ -850,13 +850,13 @@ namespace VALSALIO
         /// </summary>
         private void BtQMode_Click(object sender, EventArgs e)
         {
-            if (Tempdata.array[102] == 0)
+            if (Tempdata.array[CMD.CMD_Q_MODE] == 0)
             {
-                Bt_Cmd_Handle("1", 102);
+                Bt_Cmd_Handle("1", CMD.CMD_Q_MODE);
             }
-            else if (Tempdata.array[102] == 1)
+            else if (Tempdata.array[CMD.CMD_Q_MODE] == 1)
             {
-                Bt_Cmd_Handle("0", 102);
+                Bt_Cmd_Handle("0", CMD.CMD_Q_MODE);
             }
             // Polling restarts even when the cached state is neither 0 nor 1 and no command was
             // sent.
@@ -868,31 +868,31 @@ namespace VALSALIO
         /// </summary>
         private void BtFPSWidth_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDFPSWidth.Text, 104);
+            Bt_Cmd_Handle(NumUDFPSWidth.Text, CMD.CMD_FPS_WIDTH);
             NumUDFPSWidth.Text = "";
             timer2read.Enabled = true;
         }
         private void BtFPSLenth_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDFPSLenth.Text, 105);
+            Bt_Cmd_Handle(NumUDFPSLenth.Text, CMD.CMD_FPS_LENTH);
             NumUDFPSLenth.Text = "";
             timer2read.Enabled = true;
         }
         private void FPSWindow_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDFPSWindow.Text, 106);
+            Bt_Cmd_Handle(NumUDFPSWindow.Text, CMD.CMD_FPS_WINDOW);
             NumUDFPSWindow.Text = "";
             timer2read.Enabled = true;
         }
         private void BtBtRFPower_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDRFPower.Text, 107);
+            Bt_Cmd_Handle(NumUDRFPower.Text, CMD.CMD_RF_POWER);
             NumUDRFPower.Text = "";
             timer2read.Enabled = true;
         }
         private void BtAdvanceRFPower_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDAdvanceRFPower.Text, 108);
+            Bt_Cmd_Handle(NumUDAdvanceRFPower.Text, CMD.CMD_ADVANCE_RF_POWER);
             NumUDAdvanceRFPower.Text = "";
             timer2read.Enabled = true;
         }
@@ -908,17 +908,17 @@ namespace VALSALIO
         /// </summary>
         private void BtFPSLenth_ZR_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDFPSLenth_ZR.Text, 183);
+            Bt_Cmd_Handle(NumUDFPSLenth_ZR.Text, CMD.CMD_Q_ZR_FPS_LENTH);
             NumUDFPSLenth_ZR.Text = "";
         }
         private void FPSWindow_ZR_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDFPSWindow_ZR.Text, 184);
+            Bt_Cmd_Handle(NumUDFPSWindow_ZR.Text, CMD.CMD_Q_ZR_FPS_WINDOW);
             NumUDFPSWindow_ZR.Text = "";
         }
         private void BtAdvanceRFPower_ZR_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDAdvanceRFPower_ZR.Text, 185);
+            Bt_Cmd_Handle(NumUDAdvanceRFPower_ZR.Text, CMD.CMD_Q_ZR_ADVANCE_RF_POWER);
             NumUDAdvanceRFPower_ZR.Text = "";
         }
         /// <summary>
@@ -927,12 +927,12 @@ namespace VALSALIO
         /// </summary>
         private void Button_big_range_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle("70", 187);
+            Bt_Cmd_Handle("70", CMD.CMD_Q_ZR_RANGE);
         }
 
         private void Button_small_range_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle("71", 187);
+            Bt_Cmd_Handle("71", CMD.CMD_Q_ZR_RANGE);
         }
 
         /// <summary>
@@ -941,32 +941,32 @@ namespace VALSALIO
         /// </summary>
         private void Button_AdvanceRFPower_increase_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle("12", 189);
+            Bt_Cmd_Handle("12", CMD.CMD_Q_ZR_ADVANCE_RF_POWER_GAIN);
         }
 
         private void Button_Button_AdvanceRFPower_reduce_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle("11", 189);
+            Bt_Cmd_Handle("11", CMD.CMD_Q_ZR_ADVANCE_RF_POWER_GAIN);
         }
 
         private void Button_increase_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle("12", 188);
+            Bt_Cmd_Handle("12", CMD.CMD_Q_ZR_GAIN);
         }
 
         private void Button_reduce_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle("11", 188);
+            Bt_Cmd_Handle("11", CMD.CMD_Q_ZR_GAIN);
         }
 
         private void Button_inquire_temp_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle("1", 179);
+            Bt_Cmd_Handle("1", CMD.CMD_Q_ZR_INQUIRE_TEMP);
         }
 
         private void Button_inquire_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle("1", 180);
+            Bt_Cmd_Handle("1", CMD.CMD_Q_ZR_INQUIRE);
         }
 
         private void Button_save_q_Click(object sender, EventArgs e)
@@ -974,25 +974,25 @@ namespace VALSALIO
             // This prompt is always in Chinese, regardless of the language selection.
             if (MessageBox.Show("是否保存Q驱参数？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
             {
-                Bt_Cmd_Handle("1", 186);
+                Bt_Cmd_Handle("1", CMD.CMD_Q_ZR_data_save);
             }
         }
 
 
         private void BtFPGA_CtrlMode_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDFPGA_CtrlMode.Text, 239);
+            Bt_Cmd_Handle(NumUDFPGA_CtrlMode.Text, CMD.CMD_FPGA_CTL_MODE);
         }
 
         private void BtEQ_Width_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDEQ_Width.Text, 240);
+            Bt_Cmd_Handle(NumUDEQ_Width.Text, CMD.CMD_FPGA_EQ_DUTY);
 
         }
 
         private void BtPWMFreq_Click(object sender, EventArgs e)
         {
-            Bt_Cmd_Handle(NumUDPWMFreq.Text, 241);
+            Bt_Cmd_Handle(NumUDPWMFreq.Text, CMD.CMD_FPGA_PWM_FREQ);
         }
     }
 }

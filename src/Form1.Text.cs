@@ -10,10 +10,10 @@ namespace VALSALIO
         /// Each Set button sends its field's text with a fixed command code; the code, not the
         /// button, selects the parameter on the device.
         /// </summary>
-        private void BtPWMDuty_Click(object sender, EventArgs e) { Bt_Cmd_Handle(NumUDPWMDuty.Text, 242); }
-        private void BtFPSDuty_Click(object sender, EventArgs e) { Bt_Cmd_Handle(NumUDFPSDuty.Text, 243); }
-        private void BtGATEFreq_Click(object sender, EventArgs e) { Bt_Cmd_Handle(NumUDGATEFreq.Text, 244); }
-        private void BtGATEDuty_Click(object sender, EventArgs e) { Bt_Cmd_Handle(NumUDGATEDuty.Text, 245); }
+        private void BtPWMDuty_Click(object sender, EventArgs e) { Bt_Cmd_Handle(NumUDPWMDuty.Text, CMD.CMD_FPGA_PWM_DUTY); }
+        private void BtFPSDuty_Click(object sender, EventArgs e) { Bt_Cmd_Handle(NumUDFPSDuty.Text, CMD.CMD_FPGA_FPS_WIDTH); }
+        private void BtGATEFreq_Click(object sender, EventArgs e) { Bt_Cmd_Handle(NumUDGATEFreq.Text, CMD.CMD_FPGA_GATE_FREQ); }
+        private void BtGATEDuty_Click(object sender, EventArgs e) { Bt_Cmd_Handle(NumUDGATEDuty.Text, CMD.CMD_FPGA_GATE_DUTY); }
         /// <summary>
         /// Tooltips are replaced outright rather than matched, so they follow the selected language
         /// regardless of their current text.
@@ -251,20 +251,20 @@ namespace VALSALIO
         {
             // Dashes replace the value when the passed fail code is 5 or the shared failure
             // counter has passed 60, so a stale reading is never shown as live.
-            if(conectfail==5 ||Communicate_Fail_Cnt>60){return str2Write1+"- - -";}
+            if(conectfail==CONECTFAIL ||Communicate_Fail_Cnt>60){return str2Write1+"- - -";}
             else{return str2Write1 + ((str2Write2-str2Write2/1.6*0.6)).ToString("f1");}
         }
         string Text2Show(int conectfail, string str2Write1, string str2Write2)
         {
             // Same dash rule as Text1Show; the value string is appended unchanged.
-            if(conectfail==5 ||Communicate_Fail_Cnt>60){return str2Write1+"- - -";}
+            if(conectfail==CONECTFAIL ||Communicate_Fail_Cnt>60){return str2Write1+"- - -";}
             else{return str2Write1 + str2Write2;}
         }
         string Text2Show(int conectfail, string str2Write1, string str2Write2, string str2Write3)
         {
             // Same dash rule; when the link is up the value and its trailing unit text are joined
             // after the prefix.
-            if(conectfail==5 ||Communicate_Fail_Cnt>60){return str2Write1+"- - -";}
+            if(conectfail==CONECTFAIL ||Communicate_Fail_Cnt>60){return str2Write1+"- - -";}
             else{return str2Write1 + str2Write2 + str2Write3;}
         }
     }

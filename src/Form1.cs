@@ -614,7 +614,7 @@ namespace VALSALIO
             {
                 //现在的LM已经上传DM温度，不再需要MCU上传DM温度
 
-                case 0x0C:
+                case CMD.SN1:
                     // These three commands carry four text characters rather than a number. They
                     // fill the serial-number strings instead of the array.
                     serialPart = Process.AsciiToString(encodeBytes[5])
@@ -623,14 +623,14 @@ namespace VALSALIO
                          + Process.AsciiToString(encodeBytes[8]);
                     Tempdata.SerialNumber1 = Process.StringToPrintfString(serialPart);
                     break;
-                case 0x16:
+                case CMD.SN2:
                     serialPart = Process.AsciiToString(encodeBytes[5])
                      + Process.AsciiToString(encodeBytes[6])
                       + Process.AsciiToString(encodeBytes[7])
                        + Process.AsciiToString(encodeBytes[8]);
                     Tempdata.SerialNumber2 = Process.StringToPrintfString(serialPart);
                     break;
-                case 0x17:
+                case CMD.SN3:
                     serialPart = Process.AsciiToString(encodeBytes[5])
                      + Process.AsciiToString(encodeBytes[6])
                       + Process.AsciiToString(encodeBytes[7])
@@ -696,7 +696,7 @@ namespace VALSALIO
                         }
                         flag = 0; continue;
                     case 3:
-                        if (buff_byte[3] == 0x01 || buff_byte[3] == 0x02)
+                        if (buff_byte[3] == READ || buff_byte[3] == WRITE)
                         {
                             flag = 4; continue;
                         }
