@@ -1,10 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.IO.Ports;
 using System.Windows.Forms;
-using System.Resources; // for managing resources
-using System.Reflection; // for Type
-using System.Diagnostics;
 namespace VALSALIO
 {
     public partial class Form1 : Form

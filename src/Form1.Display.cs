@@ -1,10 +1,5 @@
 using System;
-using System.Configuration.Assemblies;
-using System.Drawing.Drawing2D;
-using System.IO.Ports;
-using System.Security.Cryptography;
 using System.Windows.Forms;
-using System.Drawing.Imaging;
 
 namespace VALSALIO
 {

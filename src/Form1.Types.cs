@@ -1,9 +1,6 @@
 namespace VALSALIO
 {
-    using System.IO.Ports;
-    using Microsoft.Win32;
     using System.Windows.Forms;
-    using Properties;
 
     public partial class Form1 : Form
     {    

@@ -1,12 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Text;
-using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.IO.Ports;
-using System.Resources;
-using System.Runtime.InteropServices.ComTypes;
 
 namespace VALSALIO
 {

@@ -1,8 +1,3 @@
-using System.Windows.Forms;
-using System.IO.Ports;
-using Microsoft.Win32;
-using System.Resources;
-
 namespace VALSALIO
 {
 	/// <summary>
